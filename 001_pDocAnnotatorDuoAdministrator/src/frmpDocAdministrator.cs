@@ -275,10 +275,7 @@ namespace pDocAnnotatorDuoAdministrator
                     // it stay deleted, and the new video is not copied.
                     foreach (FileInfo fxInfo in fInfo)
                     {
-                        // Concatenating the FileInfo gives its name, because FileInfo.ToString
-                        // returns the path it was created with and GetFiles builds it from the
-                        // folder path.
-                        bool isReadOnly = (File.GetAttributes(_videoFolderPath + fxInfo) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
+                        bool isReadOnly = (File.GetAttributes(_videoFolderPath + fxInfo.Name) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
                         if (isReadOnly == false)
                         {
                             fxInfo.Delete();
@@ -1064,14 +1061,12 @@ namespace pDocAnnotatorDuoAdministrator
 
         #region HexFromRGB
         /// <summary>
-        /// This method formats the three components as "#RRGGBB", parses the result back, and drops
-        /// the first two characters of Color.Name. For a non-named colour, Name is the eight-digit
-        /// ARGB hex such as "ff1a2b3c", so this leaves "1a2b3c". Named colours such as black make
-        /// Name a word instead, and the result then loses its first two letters.
+        /// This method drops the first two characters of Color.Name. For a colour made from its
+        /// components, Name is the eight-digit ARGB hex such as "ff1a2b3c", so this leaves "1a2b3c".
         /// </summary>
         private string HexFromRGB(int r, int g, int b)
         {
-            return ColorTranslator.FromHtml(string.Format("#{0:X2}{1:X2}{2:X2}", r, g, b)).Name.Remove(0, 2);
+            return Color.FromArgb(r, g, b).Name.Remove(0, 2);
         }
         #endregion
 

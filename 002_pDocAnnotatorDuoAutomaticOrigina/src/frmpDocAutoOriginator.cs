@@ -1980,4 +1980,13 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
 #endregion
     }
+
+    public delegate bool InvokeConfirmMessage();
+    public delegate void InvokeEnableTerminateButton();
+    public delegate void InvokeEnableSaveButton();
+    public delegate void InvokeDisableTerminateButton();
+    public delegate void UpdateFormControls(string caption, string status);
+    public delegate void InvokeCloseForm();
+    public delegate void InvokePrint(string pdfPath);
+    public delegate void InvokeSaveConfirm();
 }

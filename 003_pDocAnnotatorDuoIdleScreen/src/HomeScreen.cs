@@ -213,9 +213,9 @@ namespace pDocAnnotatorDuoIdleScreen
                     pnlDefaultScreen.Left = pnlDefaultScreen.Left;
 
                     lblCopryRight.Text = GetCopyrightText();
-                    // The version is appended to the label's existing text, so the label starts as
-                    // "Version:" and gains the value read from the registry.
-                    lblversion.Text = lblversion.Text + ReadpDocAnnotatorDuoVersion();
+                    // The label shows "Version:" and the value read from the registry; it is set
+                    // afresh because every resize lays the screen out again.
+                    lblversion.Text = "Version:" + ReadpDocAnnotatorDuoVersion();
 
                     Bitmap bit = new Bitmap(Properties.Resources.TopazLogo);
 
@@ -284,7 +284,7 @@ namespace pDocAnnotatorDuoIdleScreen
                         {
                             if (files.Count() == 1)
                             {
-                                picBoxLogo.Image = resizeImage(Image.FromFile((_imageFolderPath + @"\" + files[0])), new Size(this.Width - 8, picBoxLogo.Height)); ;
+                                picBoxLogo.Image = resizeImage(Image.FromFile(files[0].FullName), new Size(this.Width - 8, picBoxLogo.Height)); ;
                                 picBoxLogo.Left = 0;
                                 picBoxLogo.Top = 0;
                                 picBoxLogo.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -293,11 +293,11 @@ namespace pDocAnnotatorDuoIdleScreen
                             {
                                 for (int i = 0; i < files.Count(); i++)
                                 {
-                                    _images.Add(files[i].ToString());
+                                    _images.Add(files[i].Name);
                                 }
 
 
-                                picBoxLogo.Image = resizeImage(Image.FromFile((_imageFolderPath + _images[0])), new Size(this.Width - 8, picBoxLogo.Height));
+                                picBoxLogo.Image = resizeImage(Image.FromFile(files[0].FullName), new Size(this.Width - 8, picBoxLogo.Height));
                                 picBoxLogo.Left = 0;
                                 picBoxLogo.Top = 0;
                                 picBoxLogo.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -380,7 +380,7 @@ namespace pDocAnnotatorDuoIdleScreen
                         {
                             // Only the first matching video is played, and loop mode repeats it
                             // indefinitely.
-                            axWindowsMediaPlayer1.URL = dir + (@"\" + fil[0].ToString());
+                            axWindowsMediaPlayer1.URL = dir + (@"\" + fil[0].Name);
                             axWindowsMediaPlayer1.settings.setMode("loop", true);
                             axWindowsMediaPlayer1.stretchToFit = true;
                         }

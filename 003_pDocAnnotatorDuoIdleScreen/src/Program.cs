@@ -15,6 +15,9 @@ namespace pDocAnnotatorDuoIdleScreen
     static class Program
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+        // Under Mono another copy is listed under the runtime's name, not this program's, so a lock
+        // on this file, held while this copy runs, also tells that another copy is running.
+        private static FileStream _instanceLock;
 
         [STAThread]
         static void Main(string[] args)
@@ -25,7 +28,10 @@ namespace pDocAnnotatorDuoIdleScreen
             // The running instance is counted too, so more than one match means another copy is
             // already running; Application.Exit here only ends this process because Main then
             // returns without starting a message loop.
-            if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 1)
+            bool isAnotherCopyRunning = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 1;
+            _instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "pDocAnnotatorDuoIdleScreen.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try { _instanceLock.Lock(0, 1); } catch (IOException) { isAnotherCopyRunning = true; }
+            if (isAnotherCopyRunning)
             {
                 Application.Exit();
             }
@@ -92,6 +98,9 @@ namespace pDocAnnotatorDuoIdleScreen
                                 // screen.
                                 frmHomeScreen.Left = allScreen[valTDmonitor].WorkingArea.Left;
                                 frmHomeScreen.Top = allScreen[valTDmonitor].WorkingArea.Top;
+                                // Where no window manager applies Maximized (X without one), the
+                                // size makes the form fill the monitor all the same.
+                                frmHomeScreen.Size = allScreen[valTDmonitor].WorkingArea.Size;
                                 // Position is applied in Normal state before the switch to
                                 // Maximized, so the maximized window fills the monitor that
                                 // contains Left and Top rather than the primary one.

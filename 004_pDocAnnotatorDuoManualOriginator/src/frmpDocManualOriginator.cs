@@ -333,7 +333,7 @@ namespace pDocAnnotatorDuoManualOriginator
 
                     foreach (pListBoxItem item in lstDocuments.Items)
                     {
-                        if (file.FileName == item._itemValue)
+                        if (file.FileName == item.itemValue)
                         {
                             ShowMessage("The PDF document with path " + file.FileName + " already exists in the document list.", false);
                             
@@ -453,7 +453,7 @@ namespace pDocAnnotatorDuoManualOriginator
                 }
 
                 pListBoxItem selectedDoc = lstDocuments.SelectedItem as pListBoxItem;
-                string sourcePDFPath = selectedDoc._itemValue;
+                string sourcePDFPath = selectedDoc.itemValue;
 
                 //Check whether the selected PDF file exists in the lstDocuments.
                 if (!File.Exists(sourcePDFPath))
@@ -614,7 +614,7 @@ namespace pDocAnnotatorDuoManualOriginator
 
                         log.Debug("TIMER STARTING TIME = " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
                         // This is a one-shot timer, because its period of -1 means it never
-                        // repeats. It is disposed by the pipe callback, by OnSigningTimeout, or by
+                        // repeats. It is disposed by the pipe callback, by OnSigningTimeout, by the Terminate button or by
                         // the catch block below.
                         _timer = new System.Threading.Timer(new System.Threading.TimerCallback(OnSigningTimeout), null, (long)_signingTimeout, -1);
                     }
@@ -690,7 +690,7 @@ namespace pDocAnnotatorDuoManualOriginator
 
 
                 log.Debug("WaitForConnectionCallBack :: Before pipeServer reading");
-                MemoryTributary memoryStream = new MemoryTributary();
+                MemoryStream memoryStream = new MemoryStream();
 
                 // There is a single read of at most 50 bytes. The reply is expected to be short,
                 // either a status word or "status~password", and anything longer is cut off.
@@ -825,6 +825,10 @@ namespace pDocAnnotatorDuoManualOriginator
                     p.Kill();
                 }
 
+                if (_timer != null)
+                {
+                    _timer.Dispose();
+                }
 
                 // This is called directly because the handler already runs on the UI thread. The
                 // signer process was killed, so its pipe reply may be empty. In that case the pipe
@@ -1794,7 +1798,7 @@ namespace pDocAnnotatorDuoManualOriginator
             try
             {
                 pListBoxItem selectedDoc = lstDocuments.SelectedItem as pListBoxItem;
-                string bSelectedDoc = selectedDoc._itemValue;
+                string bSelectedDoc = selectedDoc.itemValue;
 
                 string fileName = string.Empty;
 
@@ -2408,6 +2412,7 @@ namespace pDocAnnotatorDuoManualOriginator
             {
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.XmlResolver = null;
+                Directory.CreateDirectory(Path.GetDirectoryName(logfilepath));
 
                 // Namespaces must match between the two branches. The root element is created in
                 // nameSpace, so the appended elements use it too, or GetElementsByTagName would

@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Pipes;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace pDocAnnotatorDuoTests
+{
+    /// <summary>
+    /// Issue 9: the Automatic Originator's jobs O1-O4, each run through the program's own Main in a
+    /// process of its own started from bin/ (beside the TD and the idle screen). The test plays the
+    /// signer by writing the TD's status on pDocNPIPE1 once the originator has started the real TD.
+    /// </summary>
+    public class AutomaticOriginatorTests
+    {
+        static readonly Type Program = Assembly.Load("pDocAnnotatorDuoAutomaticOriginator").GetType("pDocAnnotatorDuoAutomaticOriginator.Program");
+        static readonly string Config = Path.Combine(Support.DataFolder, "ConfigurationData.xml");
+        static readonly string Monitor = Path.Combine(Support.DataFolder, "Monitor");
+        static readonly string Documents = Path.Combine(Support.DataFolder, "Documents");
+        static readonly string Storage = Path.Combine(Path.GetTempPath(), "aotestStorage");
+        static readonly string Sample = Path.Combine(Support.DataFolder, "Standard Forms", "pDoc Annotator Duo Sample Document.pdf");
+        static readonly string Printed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+        static readonly List<string> Messages = new List<string>();
+
+        [Fact]
+        public void O1_StartCreatesTheConfigurationWatchesTheInputFolderAndExitsFromTheTrayMenu() => Job(nameof(Start));
+
+        [Fact]
+        public void O2_ArrivingPdfIsMovedToDocumentsAndSentToTheTD_CancelDeletesTheSentCopy() => Job(nameof(Arrival));
+
+        [Fact]
+        public void O3_OperatorWindowFollowsTheSessionAndStoresUnderTheRequiredName() => Job(nameof(OperatorWindow));
+
+        [Fact]
+        public void O4_DoneStoresTheRenamedDocumentAndPrintsIt() => Job(nameof(Done));
+
+        [Fact]
+        public void O2_DocumentsTheTDCannotTakeGetTheirMessage() => Job(nameof(Refused));
+
+        /// <summary>Runs a job in its own process; restores ConfigurationData.xml and removes the files the job made.</summary>
+        static void Job(string job)
+        {
+            byte[] config = File.Exists(Config) ? File.ReadAllBytes(Config) : null;
+            try
+            {
+                Support.RunInOwnProcess(typeof(AutomaticOriginatorTests).FullName + "." + job, 180);
+            }
+            finally
+            {
+                if (config != null) { File.WriteAllBytes(Config, config); }
+                foreach (string file in new[] { Monitor, Documents, Printed }.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*aotest*")))
+                {
+                    File.SetAttributes(file, FileAttributes.Normal);
+                    File.Delete(file);
+                }
+                if (Directory.Exists(Storage)) { Directory.Delete(Storage, true); }
+                foreach (Process left in Process.GetProcessesByName("pDocAnnotatorDuoTD").Concat(Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))) { left.Kill(); }
+            }
+        }
+
+        static void Start()
+        {
+            File.Delete(Config);
+            RunProgram(() =>
+            {
+                Assert.True(File.Exists(Config));
+                NotifyIcon notify = (NotifyIcon)Support.Call(Program, "_notify");
+                Assert.True(notify.Visible);
+                Assert.Equal("Exit pDoc Annotator Duo", notify.ContextMenuStrip.Items[0].Text);
+                FileSystemWatcher watcher = (FileSystemWatcher)Support.Call(Program, "_pDocWatcher");
+                Assert.True(watcher.EnableRaisingEvents);
+                Assert.Equal(Monitor, watcher.Path.Replace('\\', '/').TrimEnd('/'));
+                Assert.NotEmpty(Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"));
+            });
+            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length == 0, "Exit ends the idle screen");
+        }
+
+        static void Arrival()
+        {
+            Configure("Operator/OperatorConfirmation=3");
+            RunProgram(() =>
+            {
+                File.Copy(Sample, Path.Combine(Monitor, "aotest2.pdf"));
+                string sent = Path.Combine(Documents, "aotest2.pdf");
+                Process td = WaitForTD();
+                string arguments = File.ReadAllText("/proc/" + td.Id + "/cmdline").Replace('\0', ' ');
+                Assert.Contains("aotest2.pdf True GemView 10 0000000001 1", arguments);
+                Assert.True(File.Exists(sent));
+                Assert.False(File.Exists(Path.Combine(Monitor, "aotest2.pdf")));
+                Signer("CANCEL");
+                Wait(() => !File.Exists(sent), "the sent copy is deleted");
+            });
+        }
+
+        static void OperatorWindow()
+        {
+            Configure("Operator/OperatorConfirmation=1", "Operator/DocumentPrintOption=1", "DocumentOptions/StorageFolderPath=" + Storage);
+            RunProgram(() =>
+            {
+                File.Copy(Sample, Path.Combine(Monitor, "aotest3.pdf"));
+                Form window = WaitForForm("frmpDocAutoOriginator");
+                WaitForTD();
+                Button save = (Button)Support.Call(window, "btnSaveSignedDoc");
+                window.BeginInvoke((Action)save.PerformClick);
+                Answer("Yes");
+                Answer("OK");
+                Assert.Equal("A required field is empty", Messages.Last());
+                window.Invoke((Action)(() => ((TextBox)Support.Call(window, "txtFirstName")).Text = "aotestJane"));
+                window.BeginInvoke((Action)save.PerformClick);
+                Answer("Yes");
+                Wait(() => (bool)Support.Call(window, "_saveClicked"), "Save Signed Document asks the TD");
+                Signer("MESSAGETIMEOUT");
+                Form select = WaitForForm("frmSelectSignSession");
+                select.BeginInvoke((Action)((Button)Support.Call(select, "btnSave")).PerformClick);
+                Wait(() => window.IsDisposed, "the window closes after the TD's answer");
+                Assert.Single(Directory.GetFiles(Storage, "aotestJane-D????????T??????.pdf"));
+                Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length == 0, "the window ends the TD");
+            });
+        }
+
+        static void Done()
+        {
+            Configure("Operator/OperatorConfirmation=3", "DocumentOptions/MonitoringOption=2", "DocumentOptions/PollingTime=1", "Operator/DocumentPrintOption=3",
+                "FileNaming/FileNamingOption=2", "FileNaming/StandardDocName=aotestConsent", "DocumentOptions/StorageFolderPath=" + Storage);
+            RunProgram(() =>
+            {
+                File.Copy(Sample, Path.Combine(Monitor, "aotest4.pdf"));
+                WaitForTD();
+                Signer("DONE");
+                Wait(() => Directory.Exists(Storage) && Directory.GetFiles(Storage, "aotestConsent-D????????T??????.pdf").Length == 1, "the renamed document is stored");
+                Assert.False(File.Exists(Path.Combine(Documents, "aotest4.pdf")));
+                Assert.Single(Directory.GetFiles(Documents, "aotestConsent-D*.pdf"));
+                Wait(() => Directory.Exists(Printed) && Directory.GetFiles(Printed, "aotestConsent*").Length > 0, "the document is printed", 60);
+            });
+        }
+
+        static void Refused()
+        {
+            string Refuse(string name, Action<string> prepare = null)
+            {
+                string path = Path.Combine(Monitor, name);
+                File.Copy(Sample, path);
+                prepare?.Invoke(path);
+                Thread answer = new Thread(() => Answer("OK"));
+                answer.Start();
+                Support.Call(Program, "SignPDF", path);
+                answer.Join();
+                Assert.True(File.Exists(path));
+                Assert.Empty(Process.GetProcessesByName("pDocAnnotatorDuoTD"));
+                return Messages.Last();
+            }
+            Assert.Contains("special character ~", Refuse("aotest~5.pdf"));
+            Assert.Contains("read-only", Refuse("aotest6.pdf", p => File.SetAttributes(p, FileAttributes.ReadOnly)));
+            Assert.Contains("hidden", Refuse(".aotest7.pdf"));
+            string parameters = Path.Combine(Support.DataFolder, "SignatureParam.xml");
+            File.Move(parameters, parameters + ".aotest");
+            try
+            {
+                Assert.Equal("Unable to locate the default parameter file.", Refuse("aotest8.pdf"));
+            }
+            finally
+            {
+                File.Move(parameters + ".aotest", parameters);
+            }
+        }
+
+        /// <summary>The program's own default configuration with the given "Section/Node=value" changes.</summary>
+        static void Configure(params string[] changes)
+        {
+            File.Delete(Config);
+            Support.Call(Program, "CreateConfigurationFile", Config);
+            XmlDocument xml = new XmlDocument();
+            xml.Load(Config);
+            foreach (string[] change in changes.Select(c => c.Split(new[] { '=' }, 2)))
+            {
+                xml.SelectSingleNode("pDocAnnotatorDuoInformation/" + change[0]).InnerText = change[1];
+            }
+            xml.Save(Config);
+        }
+
+        /// <summary>Runs Main as the user does; the script runs meanwhile, then the tray menu's Exit ends the program.</summary>
+        static void RunProgram(Action script)
+        {
+            Exception failure = null;
+            bool done = false;
+            System.Windows.Forms.Timer exit = new System.Windows.Forms.Timer { Interval = 200 };
+            exit.Tick += (s, e) =>
+            {
+                if (!done) { return; }
+                exit.Stop();
+                ((NotifyIcon)Support.Call(Program, "_notify")).ContextMenuStrip.Items[0].PerformClick();
+            };
+            exit.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    Wait(() => Support.Call(Program, "_notify") != null, "the tray icon");
+                    script();
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                done = true;
+            }) { IsBackground = true }.Start();
+            Support.Call(Program, "Main");
+            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length == 0, "Exit ends the TD");
+            if (failure != null) { throw new Exception("Job failed", failure); }
+        }
+
+        static Process WaitForTD()
+        {
+            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0, "the TD is started");
+            Thread.Sleep(3000);
+            return Process.GetProcessesByName("pDocAnnotatorDuoTD")[0];
+        }
+
+        /// <summary>Writes the status the TD writes on pDocNPIPE1.</summary>
+        static void Signer(string status)
+        {
+            using (NamedPipeClientStream client = new NamedPipeClientStream(".", "pDocNPIPE1", PipeDirection.Out))
+            {
+                client.Connect(10000);
+                byte[] message = Encoding.ASCII.GetBytes(status);
+                client.Write(message, 0, message.Length);
+            }
+        }
+
+        static Form WaitForForm(string type)
+        {
+            Form form = null;
+            Wait(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible)) != null, type);
+            return form;
+        }
+
+        /// <summary>Waits for a message box, keeps its text and clicks the given button.</summary>
+        static void Answer(string reply)
+        {
+            Form box = WaitForForm("MessageBoxForm");
+            Messages.Add((string)Support.Call(box, "msgbox_text"));
+            box.Invoke((Action)(() => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == reply).PerformClick()));
+            Wait(() => box.IsDisposed || !box.Visible, "the message box closes");
+        }
+
+        static void Wait(Func<bool> condition, string what, int seconds = 30)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(seconds); !condition(); Thread.Sleep(100))
+            {
+                if (DateTime.Now > until) { throw new TimeoutException("Waited in vain for " + what); }
+            }
+        }
+    }
+}
