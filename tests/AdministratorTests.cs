@@ -110,6 +110,7 @@ namespace pDocAnnotatorDuoTests
                 {
                     File.WriteAllText(VideoFolder + "/old.mp4", "old");
                     frmpDocAdministrator form = Show();
+                    Get<TabControl>(form, "tabAdministrator").SelectedTab = Get<TabPage>(form, "tabIdleDisplay");
                     Get<RadioButton>(form, "rdoVideoScreen").Checked = true;
                     foreach (string[] pick in new[] { new[] { "new.mp4", null }, new[] { "read only.mp4", "MSG_VIDEO_FILE_READONLY" }, new[] { "large.mp4", "MSG_VIDEO_FILE_SIZE_EXCEED" } })
                     {

@@ -71,13 +71,11 @@ namespace pDocAnnotatorDuoTests
             RunProgram(() =>
             {
                 Assert.True(File.Exists(Config));
-                NotifyIcon notify = (NotifyIcon)Support.Call(Program, "_notify");
-                Assert.True(notify.Visible);
-                Assert.Equal("Exit pDoc Annotator Duo", notify.ContextMenuStrip.Items[0].Text);
+                Assert.Equal("Exit pDoc Annotator Duo", ((NotifyIcon)Support.Call(Program, "_notify")).ContextMenuStrip.Items[0].Text);
                 FileSystemWatcher watcher = (FileSystemWatcher)Support.Call(Program, "_pDocWatcher");
                 Assert.True(watcher.EnableRaisingEvents);
                 Assert.Equal(Monitor, watcher.Path.Replace('\\', '/').TrimEnd('/'));
-                Assert.NotEmpty(Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"));
+                Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0, "the idle screen is started");
             });
             Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length == 0, "Exit ends the idle screen");
         }
@@ -202,7 +200,8 @@ namespace pDocAnnotatorDuoTests
             {
                 try
                 {
-                    Wait(() => Support.Call(Program, "_notify") != null, "the tray icon");
+                    log4net.Config.XmlConfigurator.Configure(new FileInfo("pDocAnnotatorDuoAutomaticOriginator.exe.config"));
+                Wait(() => ((NotifyIcon)Support.Call(Program, "_notify"))?.Visible == true, "the tray icon");
                     script();
                 }
                 catch (Exception ex)

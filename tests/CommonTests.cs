@@ -49,7 +49,7 @@ namespace pDocAnnotatorDuoTests
                 // The print dialog: pages 2 to 3 of 3, then OK.
                 timer.Tick += (s, e) =>
                 {
-                    var printForm = Application.OpenForms.OfType<PrintForm>().FirstOrDefault(f => f.Visible);
+                    var printForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "PrintForm");
                     if (printForm == null) return;
                     timer.Stop();
                     ((RadioButton)Support.Call(printForm, "rbPages")).Checked = true;

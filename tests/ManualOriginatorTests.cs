@@ -194,14 +194,12 @@ namespace pDocAnnotatorDuoTests
         {
             Dictionary<string, byte[]> before = Files();
             string[] newFolders = Written.Select(w => w[0]).Where(d => !Directory.Exists(d)).ToArray();
-            File.Delete(Config);
-            if (edit != null)
-            {
-                Support.Call(new frmpDocManualOriginator(), "CreateConfigurationFile", Config);
-                XmlDocument config = Xml();
-                edit(config);
-                config.Save(Config);
-            }
+            Support.Call(new frmpDocManualOriginator(), "CreateConfigurationFile", Config);
+            XmlDocument config = Xml();
+            // The info screen: the slideshow ends at once when it has no images.
+            config.SelectSingleNode("//IdleDisplayType").InnerText = "1";
+            edit?.Invoke(config);
+            config.Save(Config);
             Timer answer = new Timer { Interval = 200 };
             answer.Tick += Answer;
             answer.Start();

@@ -169,11 +169,14 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             else
             {
                 //REALTIME - start folder monitoring
-                _pDocWatcher.Path = _inputFolderPath;
+                // GetFullPath gives the watcher the path with the platform's separators.
+                _pDocWatcher.Path = Path.GetFullPath(_inputFolderPath);
                 _pDocWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
                 _pDocWatcher.Filter = "*.pdf";
                 // Binding the watcher to the hidden form marshals Created events onto the UI
-                // thread. Because of that, documents are handled one at a time.
+                // thread. Because of that, documents are handled one at a time. The form needs its
+                // handle for that; without one Mono raises no events at all.
+                IntPtr frmHandle = frm.Handle;
                 _pDocWatcher.SynchronizingObject = frm;
 
                 _pDocWatcher.Created += new FileSystemEventHandler(OnPDFCopied);

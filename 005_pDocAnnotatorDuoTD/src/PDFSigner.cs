@@ -100,6 +100,8 @@ namespace pDocAnnotatorDuoTD
         {
             if (!OpenDocument(null))
             {
+                // Nothing to sign until the document is open
+                btnDone.Enabled = false;
                 pnlPassword.Visible = true;
                 lblPassword.Text = MSG_ENTER_PASSWORD;
                 txtPassword.Focus();
@@ -112,6 +114,7 @@ namespace pDocAnnotatorDuoTD
             {
                 _openPwd = txtPassword.Text;
                 pnlPassword.Visible = false;
+                btnDone.Enabled = true;
             }
             else
             {
@@ -412,7 +415,8 @@ namespace pDocAnnotatorDuoTD
                 {
                     PdfReader reader = new PdfReader(File.ReadAllBytes(_orgPDFFile), string.IsNullOrEmpty(_openPwd) ? null : Encoding.ASCII.GetBytes(_openPwd));
                     MemoryStream output = new MemoryStream();
-                    PdfStamper stamper = new PdfStamper(reader, output);
+                    // Appended as an update, so an open password stays on the document
+                    PdfStamper stamper = new PdfStamper(reader, output, '\0', true);
                     foreach (Tuple<int, List<Point>> stroke in _strokes)
                     {
                         if (stroke.Item2.Count < 2)
