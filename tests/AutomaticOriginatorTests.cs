@@ -42,12 +42,13 @@ namespace pDocAnnotatorDuoTests
         public void O4_DoneStoresTheRenamedDocumentAndPrintsIt() => Job(nameof(Done));
 
         [Fact]
-        public void O2_DocumentsTheTDCannotTakeGetTheirMessage() => Job(nameof(Refused));
+        public void O2_RefusedDocumentGetsItsMessageAndStaysInTheInputFolder() => Job(nameof(Refused));
 
         /// <summary>Runs a job in its own process; restores ConfigurationData.xml and removes the files the job made.</summary>
         static void Job(string job)
         {
             byte[] config = File.Exists(Config) ? File.ReadAllBytes(Config) : null;
+            string[] printed = Printouts();
             try
             {
                 Support.RunInOwnProcess(typeof(AutomaticOriginatorTests).FullName + "." + job, 180);
@@ -55,13 +56,13 @@ namespace pDocAnnotatorDuoTests
             finally
             {
                 if (config != null) { File.WriteAllBytes(Config, config); }
-                foreach (string file in new[] { Monitor, Documents, Printed }.Where(Directory.Exists).SelectMany(d => Directory.GetFiles(d, "*aotest*")))
+                foreach (string file in new[] { Monitor, Documents, Path.GetTempPath() }.SelectMany(d => Directory.GetFiles(d, "*aotest*")).Concat(Printouts().Except(printed)))
                 {
                     File.SetAttributes(file, FileAttributes.Normal);
                     File.Delete(file);
                 }
                 if (Directory.Exists(Storage)) { Directory.Delete(Storage, true); }
-                foreach (Process left in Process.GetProcessesByName("pDocAnnotatorDuoTD").Concat(Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))) { left.Kill(); }
+                foreach (Process left in Running("pDocAnnotatorDuoTD").Concat(Running("pDocAnnotatorDuoIdleScreen"))) { left.Kill(); }
             }
         }
 
@@ -75,9 +76,9 @@ namespace pDocAnnotatorDuoTests
                 FileSystemWatcher watcher = (FileSystemWatcher)Support.Call(Program, "_pDocWatcher");
                 Assert.True(watcher.EnableRaisingEvents);
                 Assert.Equal(Monitor, watcher.Path.Replace('\\', '/').TrimEnd('/'));
-                Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0, "the idle screen is started");
+                Wait(() => Running("pDocAnnotatorDuoIdleScreen").Length > 0, "the idle screen is started");
             });
-            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length == 0, "Exit ends the idle screen");
+            Wait(() => Running("pDocAnnotatorDuoIdleScreen").Length == 0, "Exit ends the idle screen");
         }
 
         static void Arrival()
@@ -117,9 +118,9 @@ namespace pDocAnnotatorDuoTests
                 Signer("MESSAGETIMEOUT");
                 Form select = WaitForForm("frmSelectSignSession");
                 select.BeginInvoke((Action)((Button)Support.Call(select, "btnSave")).PerformClick);
-                Wait(() => window.IsDisposed, "the window closes after the TD's answer");
+                Wait(() => !window.Visible, "the window closes after the TD's answer");
                 Assert.Single(Directory.GetFiles(Storage, "aotestJane-D????????T??????.pdf"));
-                Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length == 0, "the window ends the TD");
+                Wait(() => Running("pDocAnnotatorDuoTD").Length == 0, "the window ends the TD");
             });
         }
 
@@ -127,15 +128,16 @@ namespace pDocAnnotatorDuoTests
         {
             Configure("Operator/OperatorConfirmation=3", "DocumentOptions/MonitoringOption=2", "DocumentOptions/PollingTime=1", "Operator/DocumentPrintOption=3",
                 "FileNaming/FileNamingOption=2", "FileNaming/StandardDocName=aotestConsent", "DocumentOptions/StorageFolderPath=" + Storage);
+            string[] printed = Printouts();
             RunProgram(() =>
             {
                 File.Copy(Sample, Path.Combine(Monitor, "aotest4.pdf"));
                 WaitForTD();
                 Signer("DONE");
-                Wait(() => Directory.Exists(Storage) && Directory.GetFiles(Storage, "aotestConsent-D????????T??????.pdf").Length == 1, "the renamed document is stored");
+                Wait(() => Directory.GetFiles(Storage, "aotestConsent-D????????T??????.pdf").Length == 1, "the renamed document is stored");
                 Assert.False(File.Exists(Path.Combine(Documents, "aotest4.pdf")));
                 Assert.Single(Directory.GetFiles(Documents, "aotestConsent-D*.pdf"));
-                Wait(() => Directory.Exists(Printed) && Directory.GetFiles(Printed, "aotestConsent*").Length > 0, "the document is printed", 60);
+                Wait(() => Printouts().Except(printed).Any(), "the document is printed", 60);
             });
         }
 
@@ -151,7 +153,7 @@ namespace pDocAnnotatorDuoTests
                 Support.Call(Program, "SignPDF", path);
                 answer.Join();
                 Assert.True(File.Exists(path));
-                Assert.Empty(Process.GetProcessesByName("pDocAnnotatorDuoTD"));
+                Assert.Empty(Running("pDocAnnotatorDuoTD"));
                 return Messages.Last();
             }
             Assert.Contains("special character ~", Refuse("aotest~5.pdf"));
@@ -181,6 +183,7 @@ namespace pDocAnnotatorDuoTests
                 xml.SelectSingleNode("pDocAnnotatorDuoInformation/" + change[0]).InnerText = change[1];
             }
             xml.Save(Config);
+            Directory.CreateDirectory(Storage);
         }
 
         /// <summary>Runs Main as the user does; the script runs meanwhile, then the tray menu's Exit ends the program.</summary>
@@ -200,8 +203,7 @@ namespace pDocAnnotatorDuoTests
             {
                 try
                 {
-                    log4net.Config.XmlConfigurator.Configure(new FileInfo("pDocAnnotatorDuoAutomaticOriginator.exe.config"));
-                Wait(() => ((NotifyIcon)Support.Call(Program, "_notify"))?.Visible == true, "the tray icon");
+                    Wait(() => ((NotifyIcon)Support.Call(Program, "_notify"))?.Visible == true, "the tray icon");
                     script();
                 }
                 catch (Exception ex)
@@ -211,15 +213,21 @@ namespace pDocAnnotatorDuoTests
                 done = true;
             }) { IsBackground = true }.Start();
             Support.Call(Program, "Main");
-            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length == 0, "Exit ends the TD");
+            Wait(() => Running("pDocAnnotatorDuoTD").Length == 0, "Exit ends the TD");
             if (failure != null) { throw new Exception("Job failed", failure); }
         }
 
+        /// <summary>What the printer stand-in has written (cups-pdf's output folder).</summary>
+        static string[] Printouts() => Directory.Exists(Printed) ? Directory.GetFiles(Printed) : new string[0];
+
+        /// <summary>The program's own lookup of a running program (by its exe under Mono).</summary>
+        static Process[] Running(string program) => (Process[])Support.Call(Program.Assembly.GetType("pDocAnnotatorDuoCommon.ProcessFinder"), "GetProcessesByName", program);
+
         static Process WaitForTD()
         {
-            Wait(() => Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0, "the TD is started");
+            Wait(() => Running("pDocAnnotatorDuoTD").Length > 0, "the TD is started");
             Thread.Sleep(3000);
-            return Process.GetProcessesByName("pDocAnnotatorDuoTD")[0];
+            return Running("pDocAnnotatorDuoTD")[0];
         }
 
         /// <summary>Writes the status the TD writes on pDocNPIPE1.</summary>

@@ -29,6 +29,8 @@ namespace pDocAnnotatorDuoTests
 
         const string Sample = "pDoc Annotator Duo Sample Document";
         static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        // The printer stand-in (setup/printer.sh) writes each job here.
+        static readonly string Printed = Home + "/PDF";
         static readonly string Config = Support.DataFolder + "/ConfigurationData.xml";
         static readonly string LogFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/pDoc Signer Duo";
         static readonly Color Green = Color.FromArgb(113, 212, 69), Red = Color.FromArgb(243, 78, 78);
@@ -37,10 +39,10 @@ namespace pDocAnnotatorDuoTests
         {
             new[] { Support.DataFolder, "ConfigurationData.xml" }, new[] { Support.DataFolder + "/Documents", "*" },
             new[] { Home + "/pDoc Annotator Duo", "*" }, new[] { Path.GetTempPath(), Sample + " *.tmp" },
-            new[] { Path.GetTempPath(), "Ann-*.tmp" }, new[] { Home + "/PDF", "Ann*" }, new[] { LogFolder, "*" }
+            new[] { Path.GetTempPath(), "Ann-*.tmp" }, new[] { Printed, "*.pdf" }, new[] { LogFolder, "*" }
         };
         static readonly List<string> Messages = new List<string>();
-        static string reply = "Yes", browse;
+        static string browse;
 
         static void Open()
         {
@@ -103,6 +105,7 @@ namespace pDocAnnotatorDuoTests
         {
             Job(form =>
             {
+                int printed = Directory.Exists(Printed) ? Directory.GetFiles(Printed, "*.pdf").Length : 0;
                 Get<Button>(form, "btnPushDoc").PerformClick();
                 Assert.Equal(new[] { "A required field is empty" }, Messages);
                 Assert.False(Running("pDocAnnotatorDuoTD"));
@@ -115,7 +118,7 @@ namespace pDocAnnotatorDuoTests
                 Assert.True(File.Exists(documents + row.Text + ".pdf") && File.Exists(documents + row.Text + ".xml"), "renamed in Documents");
                 Assert.False(File.Exists(documents + Sample + ".pdf") || File.Exists(documents + Sample + ".xml"), "sent copy removed");
                 Assert.Contains("Print a copy of the signed document?", Messages);
-                Assert.True(WaitFor(() => Directory.Exists(Home + "/PDF") && Directory.GetFiles(Home + "/PDF", "Ann*").Length > 0, 30000), "printed");
+                Assert.True(WaitFor(() => Directory.Exists(Printed) && Directory.GetFiles(Printed, "*.pdf").Length > printed, 30000), "printed");
             });
         }
 
@@ -123,18 +126,23 @@ namespace pDocAnnotatorDuoTests
         {
             Job(form =>
             {
-                Set(form, "_signingTimeout", 3000u);
+                DateTime firstDeadline = DateTime.Now.AddSeconds(4);
+                Set(form, "_signingTimeout", 4000u);
                 ListViewItem terminated = PushAndSign(form, null, null);
+                Get<TextBox>(form, "txtFirstName").Text = "Bob";
+                Get<Button>(form, "btnPushDoc").PerformClick();
+                Assert.Contains("Tablet Display is busy", Messages.Last());
+                Assert.Single(Get<ListView>(form, "lvwDocuments").Items);
                 Get<Button>(form, "btnTerminateSigningSession").PerformClick();
                 Assert.Contains("terminate the signing session", Messages.Last());
-                Assert.Equal(new[] { Sample + " (Terminated)" }, new[] { terminated.Text });
+                Assert.Equal(Sample + " (Terminated)", terminated.Text);
                 Assert.Equal(Red, terminated.BackColor);
                 Assert.True(WaitFor(() => !Running("pDocAnnotatorDuoTD") && Running("pDocAnnotatorDuoIdleScreen")), "TD ended, idle screen back");
 
                 // The ended session's timer must not end the next one.
-                Set(form, "_signingTimeout", 5000u);
+                Set(form, "_signingTimeout", 8000u);
                 ListViewItem timedOut = PushAndSign(form, null, null);
-                Support.Pump(3000);
+                WaitFor(() => DateTime.Now > firstDeadline.AddSeconds(1));
                 Assert.Equal(Sample, timedOut.Text);
                 Assert.True(WaitFor(() => timedOut.BackColor == Red), "timed out");
                 Assert.Equal(Sample + " (Timed Out)", timedOut.Text);
@@ -149,7 +157,7 @@ namespace pDocAnnotatorDuoTests
             {
                 ListViewItem cancelled = PushAndSign(form, "CANCEL", null);
                 Assert.Equal(Red, cancelled.BackColor);
-                foreach (Process p in Process.GetProcessesByName("pDocAnnotatorDuoTD")) { p.Kill(); p.WaitForExit(); }
+                foreach (Process p in Processes("pDocAnnotatorDuoTD")) { p.Kill(); p.WaitForExit(); }
                 ListViewItem open = PushAndSign(form, null, null);
                 CheckBox selectAll = Get<CheckBox>(form, "chkboxSelectAll");
                 Support.Call(selectAll, "OnClick", EventArgs.Empty);
@@ -212,21 +220,20 @@ namespace pDocAnnotatorDuoTests
             }
             finally
             {
-                reply = "Yes";
                 if (!form.IsDisposed)
                 {
                     form.Close();
                 }
                 Support.Pump(500);
                 answer.Stop();
-                foreach (Process p in Process.GetProcessesByName("pDocAnnotatorDuoTD").Concat(Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))) { p.Kill(); p.WaitForExit(); }
+                foreach (Process p in Processes("pDocAnnotatorDuoTD").Concat(Processes("pDocAnnotatorDuoIdleScreen"))) { p.Kill(); p.WaitForExit(); }
                 foreach (string file in Files().Keys) { File.Delete(file); }
                 foreach (KeyValuePair<string, byte[]> file in before) { File.WriteAllBytes(file.Key, file.Value); }
                 foreach (string folder in newFolders.Where(Directory.Exists)) { Directory.Delete(folder, true); }
             }
         }
 
-        /// <summary>Keeps the text of each message box and clicks its reply; a file dialog opens the file in browse.</summary>
+        /// <summary>Keeps the text of each message box and answers Yes or OK; a file dialog opens the file in browse.</summary>
         static void Answer(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmpDocManualOriginator)).ToArray())
@@ -237,7 +244,7 @@ namespace pDocAnnotatorDuoTests
                 if (text != null)
                 {
                     Messages.Add((string)text);
-                    (button(reply) ?? button("OK")).PerformClick();
+                    (button("Yes") ?? button("OK")).PerformClick();
                 }
                 else if (button("Open") != null)
                 {
@@ -253,7 +260,10 @@ namespace pDocAnnotatorDuoTests
 
         static void Set(object form, string field, object value) => form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
 
-        static bool Running(string program) => Process.GetProcessesByName(program).Length > 0;
+        static bool Running(string program) => Processes(program).Length > 0;
+
+        // The program's own finder: under Mono a program runs as the runtime's process.
+        static Process[] Processes(string program) => (Process[])Support.Call(typeof(frmpDocManualOriginator).Assembly.GetType("pDocAnnotatorDuoCommon.ProcessFinder"), "GetProcessesByName", program);
 
         static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
         {

@@ -126,7 +126,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
             // The count includes this process, so more than one process with the same name means
             // another instance is already running.
-            bool bInstanceExists = (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location)).Count() > 1);
+            bool bInstanceExists = (ProcessFinder.GetProcessesByName(Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location)).Count() > 1);
             if (bInstanceExists)
             {
                 ShowMessage(MSG_INSTANCE_EXISTS, false);
@@ -137,7 +137,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
             #region Check for any existing instance of the Manual Originator
 
-            bool isManualOriginatorRunning = Process.GetProcessesByName("pDocAnnotatorDuoManualOriginator").Count() > 0;
+            bool isManualOriginatorRunning = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoManualOriginator").Count() > 0;
             if (isManualOriginatorRunning)
             {
                 ShowMessage(MSG_MANUAL_ORIGINATOR_EXISTS, false);
@@ -214,9 +214,9 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             {
                 #region Kill IdleScreen instance
 
-                if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
                 {
-                    foreach (Process process in Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))
+                    foreach (Process process in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))
                     {
                         process.Kill();
                     }
@@ -225,9 +225,9 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Kill pDoc Signer instance
 
-                if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
                 {
-                    foreach (Process process in Process.GetProcessesByName("pDocAnnotatorDuoTD"))
+                    foreach (Process process in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD"))
                     {
                         process.Kill();
                     }
@@ -516,9 +516,9 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Kill IdleScreen instance
 
-                if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
                 {
-                    foreach (Process process in Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))
+                    foreach (Process process in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen"))
                     {
                         process.Kill();
                     }
@@ -733,9 +733,9 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             {
                 #region Kill pDoc Signer instance
 
-                if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
                 {
-                    foreach (Process process in Process.GetProcessesByName("pDocAnnotatorDuoTD"))
+                    foreach (Process process in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD"))
                     {
                         process.Kill();
                     }
@@ -1350,7 +1350,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             {
                 if (_appExit) { return; }
 
-                if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length <= 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length <= 0)
                 {
                     string strExePath = Assembly.GetEntryAssembly().Location;
                     strExePath = Path.GetDirectoryName(strExePath);
@@ -1842,7 +1842,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         /// </summary>
         private static void StartIdleScreenDisplay()
         {
-            Process[] pIdleScreen = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
+            Process[] pIdleScreen = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
             if (pIdleScreen.Length <= 0)
             {
                 string strExePath = Assembly.GetEntryAssembly().Location;
@@ -1862,7 +1862,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         private static bool CheckClientBusyStatus()
         {
             // Busy here means only that a TD process with this name is running.
-            Process[] pDocRegularTDStatus = Process.GetProcessesByName("pDocAnnotatorDuoTD");
+            Process[] pDocRegularTDStatus = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD");
             if (pDocRegularTDStatus.Length > 0)
             {
                 //already an instance is running. hence unable to establish connection

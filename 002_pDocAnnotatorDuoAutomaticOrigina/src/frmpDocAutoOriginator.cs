@@ -166,7 +166,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 }
                 // A confirmation is asked for only while the tablet display process is running.
                 // With no session running, the pipe and the timer are simply released.
-                if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
                 {
                     if (IsHandleCreated)
                     {
@@ -185,13 +185,13 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                             bool _confirmed = (bool)EndInvoke(_confirmResult);
                             if (_confirmed)
                             {
-                                if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+                                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
                                 {
                                     if (log.IsDebugEnabled)
                                     {
                                         log.Debug(" Before terminating tablet display");
                                     }
-                                    foreach (Process _tdProcess in Process.GetProcessesByName("pDocAnnotatorDuoTD"))
+                                    foreach (Process _tdProcess in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD"))
                                     {
                                         _tdProcess.Kill();
                                     }
@@ -422,7 +422,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         {
             try
             {
-                if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
                 {
                     if (MessageBox.Show(this, MSG_TER_SIGNING_SESSION, MSG_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
@@ -1567,7 +1567,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         {
             try
             {
-                foreach (Process _tdProcess in Process.GetProcessesByName("pDocAnnotatorDuoTD"))
+                foreach (Process _tdProcess in ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD"))
                 {
                     _tdProcess.Kill();
                 }

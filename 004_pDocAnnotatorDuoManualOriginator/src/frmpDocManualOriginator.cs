@@ -230,7 +230,7 @@ namespace pDocAnnotatorDuoManualOriginator
                                         // This kills every running signer process, not just the
                                         // one tied to this row. The loop therefore has the same
                                         // effect for any number of open rows.
-                                        Process[] pName = Process.GetProcessesByName("pDocAnnotatorDuoTD");
+                                        Process[] pName = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD");
                                         foreach (Process p in pName)
                                         {
                                             p.Kill();
@@ -253,9 +253,9 @@ namespace pDocAnnotatorDuoManualOriginator
                 }
                 // The idle screen runs as a separate process, so it is stopped on every close that
                 // gets this far, even when the close is cancelled.
-                if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
+                if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
                 {
-                    Process[] pName = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
+                    Process[] pName = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
                     foreach (Process p in pName)
                     {
                         p.Kill();
@@ -522,11 +522,11 @@ namespace pDocAnnotatorDuoManualOriginator
                     log.Debug("ORIGINATOR :: PushDoc :: Before calling PushPDF");
 
                     //If the idle screen saver is running then terminate it before the TD client starts
-                    if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
+                    if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 0)
                     {
                         log.Debug(" Before terminating Idle Screen application");
 
-                        Process[] pName = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
+                        Process[] pName = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
                         foreach (Process p in pName)
                         {
                             p.Kill();
@@ -772,9 +772,9 @@ namespace pDocAnnotatorDuoManualOriginator
             //Kill Signer Client
             log.Debug("OnSigningTimeout :: Before terminating the pDocSigner application in the Tablet Display");
 
-            if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+            if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
             {
-                Process[] pName = Process.GetProcessesByName("pDocAnnotatorDuoTD");
+                Process[] pName = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD");
 
                 foreach (Process p in pName)
                 {
@@ -811,23 +811,18 @@ namespace pDocAnnotatorDuoManualOriginator
 
             //Check whether the pDoc Signer is running in the Tablet Display
 
-            if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+            if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
             {
                 if (MessageBox.Show(MSG_TER_SIGNING_SESSION, MSG_CAPTION, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return;
                 }
 
-                Process[] pName = Process.GetProcessesByName("pDocAnnotatorDuoTD");
+                Process[] pName = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD");
 
                 foreach (Process p in pName)
                 {
                     p.Kill();
-                }
-
-                if (_timer != null)
-                {
-                    _timer.Dispose();
                 }
 
                 // This is called directly because the handler already runs on the UI thread. The
@@ -1225,7 +1220,7 @@ namespace pDocAnnotatorDuoManualOriginator
         /// </summary>
         private void StartIdleScreenDisplay()
         {
-            Process[] _IdleScreenProcess = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
+            Process[] _IdleScreenProcess = ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen");
 
             if (_IdleScreenProcess.Length <= 0)
             {
@@ -1245,7 +1240,7 @@ namespace pDocAnnotatorDuoManualOriginator
         private void RestartIdleScreen()
         {
             // Start the idle screen saver if idle screen saver is not running
-            if (Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length <= 0)
+            if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length <= 0)
             {
                 string pDocAnnotatorDuoIdleScreenPath = System.Reflection.Assembly.GetEntryAssembly().Location;
 
@@ -1300,7 +1295,7 @@ namespace pDocAnnotatorDuoManualOriginator
         {
             // This reports busy while any pDocAnnotatorDuoTD process exists. Only one signing
             // session runs at a time.
-            if (Process.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
+            if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoTD").Length > 0)
             {
                 return true;
             }
@@ -2054,7 +2049,7 @@ namespace pDocAnnotatorDuoManualOriginator
                                 // Printing works on a temp copy with a tick-count suffix. This
                                 // leaves signedpdfpath untouched and keeps each print file name
                                 // distinct.
-                                string tempDesPDFPath = path + "\\" + Path.GetFileNameWithoutExtension(signedpdfpath) + Environment.TickCount.ToString() + ".tmp";
+                                string tempDesPDFPath = path + Path.GetFileNameWithoutExtension(signedpdfpath) + Environment.TickCount.ToString() + ".tmp";
 
                                 File.Copy(signedpdfpath, tempDesPDFPath, true);
                                 
@@ -2412,7 +2407,6 @@ namespace pDocAnnotatorDuoManualOriginator
             {
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.XmlResolver = null;
-                Directory.CreateDirectory(Path.GetDirectoryName(logfilepath));
 
                 // Namespaces must match between the two branches. The root element is created in
                 // nameSpace, so the appended elements use it too, or GetElementsByTagName would
