@@ -56,7 +56,7 @@ namespace pDocAnnotatorDuoCommon
         public void Print()
         {
             if (log.IsDebugEnabled) { log.Debug("Print :: " + _pdfPath + " pages " + _fromPage + " to " + _toPage); }
-            using (_docReader = DocLib.Instance.GetDocReader(_pdfPath, new PageDimensions(RENDER_SCALE)))
+            using (_docReader = DocLib.Instance.GetDocReader(System.IO.Path.GetFullPath(_pdfPath), new PageDimensions(RENDER_SCALE)))
             using (PrintDocument printDocument = new PrintDocument())
             {
                 printDocument.DocumentName = System.IO.Path.GetFileName(_pdfPath);

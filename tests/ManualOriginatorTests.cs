@@ -233,28 +233,7 @@ namespace pDocAnnotatorDuoTests
             }
         }
 
-        /// <summary>Keeps the text of each message box and answers Yes or OK; a file dialog opens the file in browse.</summary>
-        static void Answer(object sender, EventArgs e)
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is frmpDocManualOriginator)).ToArray())
-            {
-                List<Control> controls = Controls(form).ToList();
-                Button button(string text) => controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
-                object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
-                if (text != null)
-                {
-                    Messages.Add((string)text);
-                    (button("Yes") ?? button("OK")).PerformClick();
-                }
-                else if (button("Open") != null)
-                {
-                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = browse;
-                    button("Open").PerformClick();
-                }
-            }
-        }
-
-        static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        static void Answer(object sender, EventArgs e) => Support.Answer(typeof(frmpDocManualOriginator), Messages, browse);
 
         static T Get<T>(object form, string field) => (T)Support.Call(form, field);
 

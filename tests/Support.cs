@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -31,7 +33,7 @@ namespace pDocAnnotatorDuoTests
             {
                 var output = process.StandardOutput.ReadToEndAsync();
                 var error = process.StandardError.ReadToEndAsync();
-                if (!process.WaitForExit(timeoutSeconds * 1000)) { process.Kill(); throw new TimeoutException(scenario + " did not finish"); }
+                if (!process.WaitForExit(timeoutSeconds * 1000)) { process.Kill(); process.WaitForExit(); throw new TimeoutException(scenario + " did not finish:\n" + output.Result + error.Result); }
                 Assert.True(process.ExitCode == 0, scenario + " failed:\n" + output.Result + error.Result);
                 return output.Result;
             }
@@ -67,6 +69,29 @@ namespace pDocAnnotatorDuoTests
             if (field != null) return field.GetValue(instance);
             return type.GetProperty(name, flags).GetValue(instance);
         }
+
+        /// <summary>Keeps the text of each message box and clicks Yes or OK; a file dialog opens the file in browse.</summary>
+        public static void Answer(Type mainForm, List<string> messages, string browse)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !mainForm.IsInstanceOfType(f)).ToArray())
+            {
+                List<Control> controls = Controls(form).ToList();
+                Button button(string text) => controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
+                object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
+                if (text != null)
+                {
+                    messages.Add((string)text);
+                    (button("Yes") ?? button("OK")).PerformClick();
+                }
+                else if (button("Open") != null)
+                {
+                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = browse;
+                    button("Open").PerformClick();
+                }
+            }
+        }
+
+        public static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
         /// <summary>Lets queued window messages run, so that handlers raised by the code under test complete.</summary>
         public static void Pump(int milliseconds = 200)

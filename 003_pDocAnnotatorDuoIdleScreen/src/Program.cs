@@ -15,9 +15,6 @@ namespace pDocAnnotatorDuoIdleScreen
     static class Program
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        // Under Mono another copy is listed under the runtime's name, not this program's, so a lock
-        // on this file, held while this copy runs, also tells that another copy is running.
-        private static FileStream _instanceLock;
 
         [STAThread]
         static void Main(string[] args)
@@ -28,10 +25,7 @@ namespace pDocAnnotatorDuoIdleScreen
             // The running instance is counted too, so more than one match means another copy is
             // already running; Application.Exit here only ends this process because Main then
             // returns without starting a message loop.
-            bool isAnotherCopyRunning = Process.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 1;
-            _instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), "pDocAnnotatorDuoIdleScreen.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
-            try { _instanceLock.Lock(0, 1); } catch (IOException) { isAnotherCopyRunning = true; }
-            if (isAnotherCopyRunning)
+            if (ProcessFinder.GetProcessesByName("pDocAnnotatorDuoIdleScreen").Length > 1)
             {
                 Application.Exit();
             }

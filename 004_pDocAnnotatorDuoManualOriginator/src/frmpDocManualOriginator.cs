@@ -825,6 +825,11 @@ namespace pDocAnnotatorDuoManualOriginator
                     p.Kill();
                 }
 
+                if (_timer != null)
+                {
+                    _timer.Dispose();
+                }
+
                 // This is called directly because the handler already runs on the UI thread. The
                 // signer process was killed, so its pipe reply may be empty. In that case the pipe
                 // callback would report ERROR for the same row afterwards.
@@ -2049,7 +2054,7 @@ namespace pDocAnnotatorDuoManualOriginator
                                 // Printing works on a temp copy with a tick-count suffix. This
                                 // leaves signedpdfpath untouched and keeps each print file name
                                 // distinct.
-                                string tempDesPDFPath = path + Path.GetFileNameWithoutExtension(signedpdfpath) + Environment.TickCount.ToString() + ".tmp";
+                                string tempDesPDFPath = path + "\\" + Path.GetFileNameWithoutExtension(signedpdfpath) + Environment.TickCount.ToString() + ".tmp";
 
                                 File.Copy(signedpdfpath, tempDesPDFPath, true);
                                 
@@ -2407,6 +2412,7 @@ namespace pDocAnnotatorDuoManualOriginator
             {
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.XmlResolver = null;
+                Directory.CreateDirectory(Path.GetDirectoryName(logfilepath));
 
                 // Namespaces must match between the two branches. The root element is created in
                 // nameSpace, so the appended elements use it too, or GetElementsByTagName would
