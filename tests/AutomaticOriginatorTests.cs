@@ -132,8 +132,9 @@ namespace pDocAnnotatorDuoTests
             RunProgram(() =>
             {
                 File.Copy(Sample, Path.Combine(Monitor, "aotest4.pdf"));
-                WaitForTD();
+                Process td = WaitForTD();
                 Signer("DONE");
+                td.Kill(); // the TD closes once it has reported DONE
                 Wait(() => Directory.GetFiles(Storage, "aotestConsent-D????????T??????.pdf").Length == 1, "the renamed document is stored");
                 Assert.False(File.Exists(Path.Combine(Documents, "aotest4.pdf")));
                 Assert.Single(Directory.GetFiles(Documents, "aotestConsent-D*.pdf"));

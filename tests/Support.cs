@@ -33,7 +33,7 @@ namespace pDocAnnotatorDuoTests
             {
                 var output = process.StandardOutput.ReadToEndAsync();
                 var error = process.StandardError.ReadToEndAsync();
-                if (!process.WaitForExit(timeoutSeconds * 1000)) { process.Kill(); process.WaitForExit(); throw new TimeoutException(scenario + " did not finish:\n" + output.Result + error.Result); }
+                if (!process.WaitForExit(timeoutSeconds * 1000)) { process.Kill(); throw new TimeoutException(scenario + " did not finish"); }
                 Assert.True(process.ExitCode == 0, scenario + " failed:\n" + output.Result + error.Result);
                 return output.Result;
             }
