@@ -139,6 +139,8 @@ namespace pDocAnnotatorDuoTests
                 Assert.False(File.Exists(Path.Combine(Documents, "aotest4.pdf")));
                 Assert.Single(Directory.GetFiles(Documents, "aotestConsent-D*.pdf"));
                 Wait(() => Printouts().Except(printed).Any(), "the document is printed", 60);
+                // Exit while the session is still closing would ask whether to end it
+                Wait(() => !(bool)Support.Call(Program, "_isPdfPushed"), "the session ends");
             });
         }
 
