@@ -387,11 +387,6 @@ namespace pDocAnnotatorDuoTD
             btnDone.Enabled = btnCancel.Enabled = true;
         }
 
-        private void CloseForm()
-        {
-            Close();
-        }
-
         /// <summary>
         /// Saves the marks, reports the result and closes
         /// </summary>
@@ -523,7 +518,7 @@ namespace pDocAnnotatorDuoTD
                     case "SAVECONFIRMED":
                         Invoke(new InvokeDisableButtons(DisableButtons));
                         SendStatus(SaveDocument());
-                        BeginInvoke(new InvokeCloseForm(CloseForm));
+                        BeginInvoke(new InvokeCloseForm(Close));
                         break;
                     case "RESUMESIGNING":
                         BeginInvoke(new InvokeEnableButtons(EnableButtons));

@@ -11,6 +11,8 @@ namespace SigUtil
 {
     public class PenDisplay
     {
+        private static readonly string SettingFile = Path.Combine(Path.GetDirectoryName(typeof(PenDisplay).Assembly.Location), "SigUtil.ini");
+
         public string ManfacturerName { get; private set; }
         public string UniqueID { get; private set; }
 
@@ -20,7 +22,7 @@ namespace SigUtil
             {
                 return false;
             }
-            Dictionary<string, string> setting = ReadIni(Path.Combine(Path.GetDirectoryName(typeof(PenDisplay).Assembly.Location), "SigUtil.ini"));
+            Dictionary<string, string> setting = ReadIni(SettingFile);
             ManfacturerName = setting.TryGetValue("name", out string name) ? name : string.Empty;
             UniqueID = setting.TryGetValue("serial", out string serial) ? serial : string.Empty;
             return true;
@@ -32,7 +34,7 @@ namespace SigUtil
             Dictionary<string, string> values = File.Exists(tabletIni) ? ReadIni(tabletIni) : new Dictionary<string, string>();
             if (!values.ContainsKey("dpm_paths"))
             {
-                values = ReadIni(Path.Combine(Path.GetDirectoryName(typeof(PenDisplay).Assembly.Location), "SigUtil.ini"));
+                values = ReadIni(SettingFile);
             }
             string number = values.TryGetValue("dpm_paths", out string paths) ? paths : values.TryGetValue("monitor", out string monitor) ? monitor : "1";
             return int.TryParse(number, out int monitorNumber) ? monitorNumber : 1;
