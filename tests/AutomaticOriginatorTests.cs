@@ -151,10 +151,15 @@ namespace pDocAnnotatorDuoTests
                 string path = Path.Combine(Monitor, name);
                 File.Copy(Sample, path);
                 prepare?.Invoke(path);
-                Thread answer = new Thread(() => Answer("OK"));
-                answer.Start();
-                Support.Call(Program, "SignPDF", path);
-                answer.Join();
+                int answered = Messages.Count;
+                using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // answered on this thread, inside the message box's own loop
+                    answer.Tick += (s, e) => Support.Answer(Program, Messages, null);
+                    answer.Start();
+                    Support.Call(Program, "SignPDF", path);
+                }
+                Assert.Equal(answered + 1, Messages.Count);
                 Assert.True(File.Exists(path));
                 Assert.Empty(Running("pDocAnnotatorDuoTD"));
                 return Messages.Last();
@@ -247,7 +252,17 @@ namespace pDocAnnotatorDuoTests
         static Form WaitForForm(string type)
         {
             Form form = null;
-            Wait(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible)) != null, type);
+            Wait(() =>
+            {
+                try
+                {
+                    return (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible)) != null;
+                }
+                catch (InvalidOperationException)
+                {
+                    return false; // the program's thread changed the list of open forms meanwhile
+                }
+            }, type);
             return form;
         }
 
