@@ -18,7 +18,7 @@ namespace pDocAnnotatorDuoTests
     /// process of its own started from bin/ (beside the TD and the idle screen). The test plays the
     /// signer by writing the TD's status on pDocNPIPE1 once the originator has started the real TD.
     /// </summary>
-    public class AutomaticOriginatorTests
+    public class AutomaticOriginatorTests : KnownDataFiles
     {
         static readonly Type Program = Assembly.Load("pDocAnnotatorDuoAutomaticOriginator").GetType("pDocAnnotatorDuoAutomaticOriginator.Program");
         static readonly string Config = Path.Combine(Support.DataFolder, "ConfigurationData.xml");
@@ -39,15 +39,17 @@ namespace pDocAnnotatorDuoTests
         public void O3_OperatorWindowFollowsTheSessionAndStoresUnderTheRequiredName() => Job(nameof(OperatorWindow));
 
         [Fact]
+        public void O3_PrintQuestionAnsweredLateStillClosesTheWindow() => Job(nameof(LatePrintAnswer));
+
+        [Fact]
         public void O4_DoneStoresTheRenamedDocumentAndPrintsIt() => Job(nameof(Done));
 
         [Fact]
         public void O2_RefusedDocumentGetsItsMessageAndStaysInTheInputFolder() => Job(nameof(Refused));
 
-        /// <summary>Runs a job in its own process; restores ConfigurationData.xml and removes the files the job made.</summary>
+        /// <summary>Runs a job in its own process; removes the files the job made.</summary>
         static void Job(string job)
         {
-            byte[] config = File.Exists(Config) ? File.ReadAllBytes(Config) : null;
             string[] printed = Printouts();
             try
             {
@@ -55,7 +57,6 @@ namespace pDocAnnotatorDuoTests
             }
             finally
             {
-                if (config != null) { File.WriteAllBytes(Config, config); }
                 foreach (string file in new[] { Monitor, Documents, Path.GetTempPath() }.SelectMany(d => Directory.GetFiles(d, "*aotest*")).Concat(Printouts().Except(printed)))
                 {
                     File.SetAttributes(file, FileAttributes.Normal);
@@ -121,6 +122,29 @@ namespace pDocAnnotatorDuoTests
                 Wait(() => !window.Visible, "the window closes after the TD's answer");
                 Assert.Single(Directory.GetFiles(Storage, "aotestJane-D????????T??????.pdf"));
                 Wait(() => Running("pDocAnnotatorDuoTD").Length == 0, "the window ends the TD");
+            });
+        }
+
+        static void LatePrintAnswer()
+        {
+            Configure("Operator/OperatorConfirmation=1", "Operator/DocumentPrintOption=2", "DocumentOptions/StorageFolderPath=" + Storage);
+            RunProgram(() =>
+            {
+                File.Copy(Sample, Path.Combine(Monitor, "aotest9.pdf"));
+                Form window = WaitForForm("frmpDocAutoOriginator");
+                WaitForTD();
+                window.Invoke((Action)(() => ((TextBox)Support.Call(window, "txtFirstName")).Text = "aotestLate"));
+                window.BeginInvoke((Action)((Button)Support.Call(window, "btnSaveSignedDoc")).PerformClick);
+                Answer("Yes");
+                Wait(() => (bool)Support.Call(window, "_saveClicked"), "Save Signed Document asks the TD");
+                Signer("DONE");
+                WaitForForm("MessageBoxForm");
+                Thread.Sleep(4000);
+                Answer("No");
+                Assert.Equal("Print a copy of the signed document?", Messages.Last());
+                Wait(() => !window.Visible, "the window closes after the late answer");
+                Assert.Single(Directory.GetFiles(Storage, "aotestLate-D????????T??????.pdf"));
+                Wait(() => Running("pDocAnnotatorDuoIdleScreen").Length > 0, "the idle screen is back");
             });
         }
 

@@ -1302,8 +1302,9 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     if (InvokeRequired)
                     {
                         // Printing can show message boxes and the print form, so it is marshalled
-                        // to the UI thread when called from the pipe callback.
-                        BeginInvoke(new InvokePrint(PrintPDFDocument), _printPath);
+                        // to the UI thread when called from the pipe callback. The pipe thread waits
+                        // for it, so that the form is closed only after the print question is answered.
+                        Invoke(new InvokePrint(PrintPDFDocument), _printPath);
                     }
                     else
                     {
