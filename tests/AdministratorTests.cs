@@ -17,7 +17,7 @@ namespace pDocAnnotatorDuoTests
     /// buttons; message boxes are answered (Yes or OK) and file dialogs open the file in browse.
     /// The files, the video folder and the registry values the jobs write are restored after each.
     /// </summary>
-    public class AdministratorTests
+    public class AdministratorTests : KnownDataFiles
     {
         [Fact] public void A1_OpenCreatesOrCompletesTheConfigurationAndFillsTheTabs() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.AdministratorTests.Open");
         [Fact] public void A2_ApplyRefusesBadValuesAndOkWritesBothFilesAndTheScrollWidth() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.AdministratorTests.Save");
@@ -130,10 +130,10 @@ namespace pDocAnnotatorDuoTests
             }
         }
 
-        /// <summary>Runs a job answering its dialogs, then restores the files, the video folder and the scroll width.</summary>
+        /// <summary>Runs a job answering its dialogs, then restores the video folder and the scroll width.</summary>
         static void Job(Action job)
         {
-            Dictionary<string, byte[]> files = new[] { Config, Param }.Concat(Directory.GetFiles(VideoFolder)).Where(File.Exists).ToDictionary(f => f, File.ReadAllBytes);
+            Dictionary<string, byte[]> files = Directory.GetFiles(VideoFolder).ToDictionary(f => f, File.ReadAllBytes);
             RegistryKey metrics = Registry.CurrentUser.OpenSubKey(Metrics);
             Dictionary<string, object> values = new[] { "ScrollWidth", "ScrollHeight" }.ToDictionary(v => v, v => metrics?.GetValue(v));
             Timer answer = new Timer { Interval = 200 };
@@ -147,7 +147,7 @@ namespace pDocAnnotatorDuoTests
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) { form.Close(); }
                 answer.Stop();
-                foreach (string file in new[] { Config }.Concat(Directory.GetFiles(VideoFolder))) { File.Delete(file); }
+                foreach (string file in Directory.GetFiles(VideoFolder)) { File.Delete(file); }
                 foreach (KeyValuePair<string, byte[]> file in files) { File.WriteAllBytes(file.Key, file.Value); }
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Metrics))
                 {

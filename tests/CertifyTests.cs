@@ -19,7 +19,7 @@ namespace pDocAnnotatorDuoTests
     /// Issue 4: a document is certified through the Automatic Originator's own CertifyPDFDocument,
     /// which opens it and signs it through the PDF SDK stand-in, with the certificate UpdateRegistry reports.
     /// </summary>
-    public class CertifyTests : IDisposable
+    public class CertifyTests : KnownDataFiles
     {
         private static readonly Type Program = Assembly.Load("pDocAnnotatorDuoAutomaticOriginator").GetType("pDocAnnotatorDuoAutomaticOriginator.Program");
         private const string ProductKey = @"Software\pDoc Annotator Duo";
@@ -39,15 +39,15 @@ namespace pDocAnnotatorDuoTests
             File.WriteAllBytes(_pdfPath, _original);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            File.Delete(_pfxPath);
             File.Delete(_pdfPath);
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ProductKey))
             {
                 if (_savedCertPath == null) { key.DeleteValue("Cert Path", false); }
                 else { key.SetValue("Cert Path", _savedCertPath); }
             }
+            base.Dispose();
         }
 
         /// <summary>A password-less PFX with a self-signed certificate, where CopyCertDetails looks for it.</summary>

@@ -15,7 +15,7 @@ namespace pDocAnnotatorDuoTests
     /// I1: the idle screen on the pen display, chosen by Signer/IdleDisplayType. Each form test runs
     /// Program.Main in a process of its own and closes the screen by double-clicking the corner logo.
     /// </summary>
-    public class IdleScreenTests
+    public class IdleScreenTests : KnownDataFiles
     {
         static readonly string ConfigFile = Support.DataFolder + "/ConfigurationData.xml";
         // Model 10 from SigUtil.ini, landscape pen display.
@@ -157,15 +157,13 @@ namespace pDocAnnotatorDuoTests
 
         static Process StartIdleScreen() => Process.Start(new ProcessStartInfo("mono", "pDocAnnotatorDuoIdleScreen.exe") { WorkingDirectory = Support.OutputFolder, UseShellExecute = false, EnvironmentVariables = { ["MONO_IOMAP"] = "all" } });
 
-        /// <summary>Writes the Signer settings as the Administrator does (TimeSpan in ms, video bar off), runs the test, restores the file.</summary>
+        /// <summary>Writes the Signer settings as the Administrator does (TimeSpan in ms, video bar off), then runs the test.</summary>
         static void WithConfig(string idleDisplayType, Action test)
         {
-            var saved = File.Exists(ConfigFile) ? File.ReadAllBytes(ConfigFile) : null;
             File.WriteAllText(ConfigFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><pDocAnnotatorDuoInformation><Signer><IdleDisplayType>" + idleDisplayType
                 + "</IdleDisplayType><DisplayVideoBar>0</DisplayVideoBar><TimeSpan>700</TimeSpan><ImageFolderPath>"
                 + Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\pDoc Annotator Duo\Idle Display\Images\</ImageFolderPath></Signer></pDocAnnotatorDuoInformation>");
-            try { test(); }
-            finally { if (saved != null) File.WriteAllBytes(ConfigFile, saved); else File.Delete(ConfigFile); }
+            test();
         }
     }
 }

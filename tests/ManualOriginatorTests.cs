@@ -19,7 +19,7 @@ namespace pDocAnnotatorDuoTests
     /// default configuration. The test plays the signer: once the TD has started it writes the TD's
     /// status on pDocNPIPE1 (and the xml the TD writes beside the document).
     /// </summary>
-    public class ManualOriginatorTests
+    public class ManualOriginatorTests : KnownDataFiles
     {
         [Fact] public void M1_OpenListsSampleDocumentAndStartsIdleScreen() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.ManualOriginatorTests.Open");
         [Fact] public void M2_BrowseAddsAtMost25AndRefusesReadOnlyTildeAndDuplicates() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.ManualOriginatorTests.Browse");

@@ -100,4 +100,33 @@ namespace pDocAnnotatorDuoTests
             while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
     }
+
+    /// <summary>
+    /// Each test starts from the shipped settings (setup/SignatureParam.xml, no ConfigurationData.xml,
+    /// no certificate) and puts the machine's own files back afterwards.
+    /// </summary>
+    public abstract class KnownDataFiles : IDisposable
+    {
+        static readonly string[] Names = { "ConfigurationData.xml", "SignatureParam.xml", "pDocAnnotatorDuo.pfx" };
+        readonly Dictionary<string, byte[]> _machine = new Dictionary<string, byte[]>();
+
+        protected KnownDataFiles()
+        {
+            foreach (string path in Names.Select(n => Path.Combine(Support.DataFolder, n)))
+            {
+                _machine[path] = File.Exists(path) ? File.ReadAllBytes(path) : null;
+                File.Delete(path);
+            }
+            File.Copy(Path.Combine(Support.OutputFolder, "..", "setup", "SignatureParam.xml"), Path.Combine(Support.DataFolder, "SignatureParam.xml"));
+        }
+
+        public virtual void Dispose()
+        {
+            foreach (KeyValuePair<string, byte[]> file in _machine)
+            {
+                if (file.Value == null) { File.Delete(file.Key); }
+                else { File.WriteAllBytes(file.Key, file.Value); }
+            }
+        }
+    }
 }

@@ -18,7 +18,7 @@ namespace pDocAnnotatorDuoTests
     /// Jobs T1-T3 of the TD. The test plays the originator: it serves pDocNPIPE1 for the TD's
     /// status and writes the operator's commands on pDocNPIPE2.
     /// </summary>
-    public class TDTests
+    public class TDTests : KnownDataFiles
     {
         [Fact] public void T1_DoneWithAStrokeStampsItWritesXml1AndReportsDone() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.TDTests.DoneWithStroke");
         [Fact] public void T1_DoneWithNothingWrittenReportsFormUnchangedAndCancelReportsCancel() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.TDTests.UnchangedAndCancel");

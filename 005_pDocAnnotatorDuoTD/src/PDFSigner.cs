@@ -77,15 +77,16 @@ namespace pDocAnnotatorDuoTD
             try
             {
                 if (log.IsDebugEnabled) { log.Debug("In PDFSigner_Load :: " + _orgPDFFile + " on " + _tabletDisplayName + " " + _tabletDisplaySerialNumber + ", screen " + _ScreenNum); }
-                LoadSignatureParam();
-                LoadConfiguration();
                 int timeout;
                 if (!int.TryParse(ConfigurationManager.AppSettings["MessageTimeoutInSeconds"], out timeout) || timeout <= 0)
                 {
                     timeout = 60;
                 }
                 tmrMessage.Interval = timeout * 1000;
+                // The operator's commands are taken whatever the settings files hold
                 StartOperatorPipe();
+                LoadSignatureParam();
+                LoadConfiguration();
             }
             catch (Exception ex)
             {
@@ -536,9 +537,11 @@ namespace pDocAnnotatorDuoTD
         /// </summary>
         private void LoadSignatureParam()
         {
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\SignatureParam.xml";
+            if (!File.Exists(path)) { return; } // a missing file leaves the defaults
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.Load(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\SignatureParam.xml");
+            doc.Load(path);
             XmlNode node = doc.SelectSingleNode("pDocAnnotatorDuo/PencilMarkups/LineColor");
             if (node != null)
             {
@@ -571,9 +574,11 @@ namespace pDocAnnotatorDuoTD
         /// </summary>
         private void LoadConfiguration()
         {
+            string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\ConfigurationData.xml";
+            if (!File.Exists(path)) { return; } // a missing file leaves the defaults
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.Load(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\ConfigurationData.xml");
+            doc.Load(path);
             XmlNode node = doc.SelectSingleNode("pDocAnnotatorDuoInformation/Signer/ShowConfirmationMsg");
             _showConfirmationMsg = node != null && node.InnerText == "1";
         }
