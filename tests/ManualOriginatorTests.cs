@@ -37,7 +37,7 @@ namespace pDocAnnotatorDuoTests
         // Where the jobs write: folder and file pattern.
         static readonly string[][] Written =
         {
-            new[] { Support.DataFolder, "ConfigurationData.xml" }, new[] { Support.DataFolder + "/Documents", "*" },
+            new[] { Support.DataFolder + "/Documents", "*" },
             new[] { Home + "/pDoc Annotator Duo", "*" }, new[] { Path.GetTempPath(), Sample + " *.tmp" },
             new[] { Path.GetTempPath(), "Ann-*.tmp" }, new[] { Printed, "*.pdf" }, new[] { LogFolder, "*" }
         };
