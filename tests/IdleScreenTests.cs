@@ -21,6 +21,20 @@ namespace pDocAnnotatorDuoTests
         // Model 10 from SigUtil.ini, landscape pen display.
         static readonly string ImageFolder = Support.DataFolder + "/Idle Display/Images/GV10L";
         static readonly string VideoFile = Support.DataFolder + "/Idle Display/Video/idle test.mp4";
+        static readonly string MachineImageFolder = ImageFolder + ".machine";
+
+        /// <summary>Each test starts with no GV10L folder; the machine's one is put back afterwards.</summary>
+        public IdleScreenTests()
+        {
+            if (Directory.Exists(ImageFolder)) { Directory.Move(ImageFolder, MachineImageFolder); }
+        }
+
+        public override void Dispose()
+        {
+            if (Directory.Exists(ImageFolder)) { Directory.Delete(ImageFolder, true); }
+            if (Directory.Exists(MachineImageFolder)) { Directory.Move(MachineImageFolder, ImageFolder); }
+            base.Dispose();
+        }
 
         [Fact]
         public void InfoScreenShowsLogoNameVersionAndCopyright() => WithConfig("1", () => Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.InfoScreen"));
@@ -29,21 +43,16 @@ namespace pDocAnnotatorDuoTests
         public void SlideshowAdvancesAndWraps() => WithConfig("2", () =>
         {
             Directory.CreateDirectory(ImageFolder);
-            try
-            {
-                foreach (var colour in new[] { "Red", "Lime", "Blue" })
-                    using (var bitmap = new Bitmap(40, 30)) { using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.FromName(colour)); bitmap.Save(ImageFolder + "/" + colour + ".png"); }
-                Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.Slideshow");
-            }
-            finally { Directory.Delete(ImageFolder, true); }
+            foreach (var colour in new[] { "Red", "Lime", "Blue" })
+                using (var bitmap = new Bitmap(40, 30)) { using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.FromName(colour)); bitmap.Save(ImageFolder + "/" + colour + ".png"); }
+            Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.Slideshow");
         });
 
         [Fact]
         public void SlideshowWithoutImagesSaysSoAndExits() => WithConfig("2", () =>
         {
             Directory.CreateDirectory(ImageFolder);
-            try { Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.NoImages"); }
-            finally { Directory.Delete(ImageFolder, true); }
+            Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.NoImages");
         });
 
         [Fact]
