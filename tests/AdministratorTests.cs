@@ -112,9 +112,9 @@ namespace pDocAnnotatorDuoTests
                     frmpDocAdministrator form = Show();
                     Get<TabControl>(form, "tabAdministrator").SelectedTab = Get<TabPage>(form, "tabIdleDisplay");
                     Get<RadioButton>(form, "rdoVideoScreen").Checked = true;
-                    foreach (string[] pick in new[] { new[] { "new.mp4", null }, new[] { "read only.mp4", "MSG_VIDEO_FILE_READONLY" }, new[] { "large.mp4", "MSG_VIDEO_FILE_SIZE_EXCEED" } })
+                    foreach (string[] pick in new[] { new[] { "new.mp4", null }, new[] { "read only.mp4", "MSG_VIDEO_FILE_READONLY" }, new[] { "large.mp4", "MSG_VIDEO_FILE_SIZE_EXCEED" }, new[] { VideoFolder + "/new.mp4", null } })
                     {
-                        browse = source + pick[0];
+                        browse = Path.Combine(source, pick[0]);
                         Messages.Clear();
                         Get<Button>(form, "btnBrowseVideo").PerformClick();
                         Assert.Equal(pick[1] == null ? new object[0] : new[] { Support.Call(typeof(frmpDocAdministrator), pick[1]) }, Messages);

@@ -42,6 +42,9 @@ namespace pDocAnnotatorDuoTests
         public void O3_PrintQuestionAnsweredLateStillClosesTheWindow() => Job(nameof(LatePrintAnswer));
 
         [Fact]
+        public void O3_WithoutConfirmationTheSignersDoneStoresUnderTheEnteredLastName() => Job(nameof(SignerFinishes));
+
+        [Fact]
         public void O4_DoneStoresTheRenamedDocumentAndPrintsIt() => Job(nameof(Done));
 
         [Fact]
@@ -96,6 +99,12 @@ namespace pDocAnnotatorDuoTests
                 Assert.False(File.Exists(Path.Combine(Monitor, "aotest2.pdf")));
                 Signer("CANCEL");
                 Wait(() => !File.Exists(sent), "the sent copy is deleted");
+                td.Kill();
+                Wait(() => Running("pDocAnnotatorDuoTD").Length == 0, "the TD ends");
+                File.Copy(Sample, Path.Combine(Monitor, "aotest2b.pdf"));
+                WaitForTD();
+                Signer("UNKNOWN");
+                Wait(() => !(bool)Support.Call(Program, "_isPdfPushed"), "an unknown status ends the session");
             });
         }
 
@@ -145,6 +154,23 @@ namespace pDocAnnotatorDuoTests
                 Wait(() => !window.Visible, "the window closes after the late answer");
                 Assert.Single(Directory.GetFiles(Storage, "aotestLate-D????????T??????.pdf"));
                 Wait(() => Running("pDocAnnotatorDuoIdleScreen").Length > 0, "the idle screen is back");
+            });
+        }
+
+        static void SignerFinishes()
+        {
+            Configure("Operator/OperatorConfirmation=2", "Operator/DocumentPrintOption=1", "FileNaming/FirstNameLabel=", "FileNaming/LastNameLabel=Last name",
+                "DocumentOptions/StorageFolderPath=" + Storage);
+            RunProgram(() =>
+            {
+                File.Copy(Sample, Path.Combine(Monitor, "aotest10.pdf"));
+                Form window = WaitForForm("frmpDocAutoOriginator");
+                Process td = WaitForTD();
+                window.Invoke((Action)(() => ((TextBox)Support.Call(window, "txtLastName")).Text = "aotestLee"));
+                Signer("DONE");
+                td.Kill(); // the TD closes once it has reported DONE
+                Wait(() => !window.Visible, "the window closes once the document is stored");
+                Assert.Single(Directory.GetFiles(Storage, "aotestLee-D????????T??????.pdf"));
             });
         }
 

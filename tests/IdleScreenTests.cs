@@ -42,9 +42,9 @@ namespace pDocAnnotatorDuoTests
         [Fact]
         public void SlideshowAdvancesAndWraps() => WithConfig("2", () =>
         {
-            Directory.CreateDirectory(ImageFolder);
-            foreach (var colour in new[] { "Red", "Lime", "Blue" })
-                using (var bitmap = new Bitmap(40, 30)) { using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.FromName(colour)); bitmap.Save(ImageFolder + "/" + colour + ".png"); }
+            Directory.CreateDirectory(ImageFolder + "/more");
+            foreach (var colour in new[] { "Red", "Lime", "more/Blue" })
+                using (var bitmap = new Bitmap(40, 30)) { using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.FromName(Path.GetFileName(colour))); bitmap.Save(ImageFolder + "/" + colour + ".png"); }
             Support.RunInOwnProcess("pDocAnnotatorDuoTests.IdleScreenTests.Slideshow");
         });
 

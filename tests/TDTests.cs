@@ -26,6 +26,16 @@ namespace pDocAnnotatorDuoTests
         [Fact] public void T2_SaveRequestTimesOutThenResumeAndSaveConfirmed() => Support.RunInOwnProcess("pDocAnnotatorDuoTests.TDTests.SaveRequestTimesOut");
 
         [Fact]
+        public void T1_AScreenIndexBeyondTheScreensEndsTheTDWithAFailureStatus()
+        {
+            using (Process td = Start(Path.Combine(Support.OutputFolder, "pDocAnnotatorDuoTD.exe"), "\"missing.pdf\" \"True\" \"name\" \"serial\" \"9\" \"0\""))
+            {
+                Assert.True(td.WaitForExit(30000));
+                Assert.Equal(1, td.ExitCode);
+            }
+        }
+
+        [Fact]
         public void T3_KeypadSignerAnswersFormUnchangedAndErrorWhenNothingListens()
         {
             string pdf = Copy();

@@ -243,7 +243,7 @@ namespace pDocAnnotatorDuoAdministrator
         #region btnBrowseVideo_Click
         /// <summary>
         /// This handler copies the chosen video into the fixed video folder, after deleting every
-        /// file already there, so the folder holds at most one video. LoadVideoImagePaths relies on
+        /// other file already there, so the folder holds at most one video. LoadVideoImagePaths relies on
         /// this and shows the first file found. A file over 524288000 bytes (500 MB) or marked
         /// read-only is refused before anything is deleted.
         /// </summary>
@@ -275,6 +275,8 @@ namespace pDocAnnotatorDuoAdministrator
                     // it stay deleted, and the new video is not copied.
                     foreach (FileInfo fxInfo in fInfo)
                     {
+                        // The chosen video stays when it is already in the video folder.
+                        if (string.Compare(fxInfo.FullName, ofInfo.FullName, true) == 0) { continue; }
                         bool isReadOnly = (File.GetAttributes(_videoFolderPath + fxInfo.Name) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly;
                         if (isReadOnly == false)
                         {
@@ -287,9 +289,9 @@ namespace pDocAnnotatorDuoAdministrator
                         }
                     }
                     string fileDestPath = _videoFolderPath + ofInfo.Name;
-                    // Overwrite is allowed because a file of the same name may remain when the
-                    // source is already inside the video folder.
-                    ofInfo.CopyTo(fileDestPath,true);
+                    // A video already in the video folder is not copied onto itself.
+                    if (string.Compare(ofInfo.FullName, new FileInfo(fileDestPath).FullName, true) != 0)
+                        ofInfo.CopyTo(fileDestPath,true);
                     txtVideoPath.Text = fileDestPath;
                 }
                 else
@@ -549,6 +551,7 @@ namespace pDocAnnotatorDuoAdministrator
                 lblCopyRight.Text = Convert.ToString(rk.GetValue("Copyright"));
                 // The version is appended to the designer text "Version:".
                 lblVersion.Text = lblVersion.Text + (String)rk.GetValue("Version");
+                rk.Close();
             }
             catch (Exception ex)
             {
@@ -1638,6 +1641,7 @@ namespace pDocAnnotatorDuoAdministrator
             {
                 if (log.IsDebugEnabled)
                     log.Debug("ADMINISTRATOR:: SaveInformation EXCEPTION:" + ex.Message);
+                ShowMessage(ex.Message, true);
                 return false;
             }
            

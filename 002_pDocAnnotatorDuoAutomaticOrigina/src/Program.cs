@@ -816,6 +816,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     SetErrorStatus();
 
                     TimerCancel();
+                    _oSignalEvent.Set();
                     return;
                 }
 
@@ -913,6 +914,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     if (log.IsDebugEnabled) { log.Debug("WaitForConnectionCallBack :: Unexpected error status received = " + strStatus); }
                     TimerCancel();
                     SetErrorStatus();
+                    _oSignalEvent.Set();
                     return;
                 }
             }
@@ -1220,6 +1222,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         {
             try
             {
+                _reader = null;
                 try
                 {
                     _reader = new PdfReader(pdfPath);
@@ -1235,8 +1238,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     }
                 }
 
-                // _reader is static and is not cleared between calls, so a failed open can leave
-                // the reader from an earlier document in this field.
+                // _reader is cleared before the open, so a failed open leaves it null.
                 if (_reader == null) 
                 {
                     if (log.IsDebugEnabled) { log.Debug("Print :: PdfReader object is empty. Hence return from Print!!!!!!!!!!!!. "); }

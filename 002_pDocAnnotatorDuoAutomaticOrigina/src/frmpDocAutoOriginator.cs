@@ -387,6 +387,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                         _namedPipeClient.Close();
                         _namedPipeClient.Dispose();
                     }
+                    // The signer did not take the request, so the session goes on as before the click.
+                    _saveClicked = false;
+                    EnableSaveSignButton();
+                    EnableTerminateButton();
+                    UpdateControls(SAVE_SIGNED_CAPTION_FOR_BTN, MSG_SIGNING_STATUS);
                 }
             }
             else if (btnSaveSignedDoc.Text == DONE_CAPTION_FOR_BTN)
@@ -604,9 +609,10 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                             }
                             // Without an operator confirmation dialog, the document is certified
                             // and stored automatically after the status has been shown for 2
-                            // seconds. With the dialog, the button caption changes to Confirm Save
+                            // seconds, once the required fields are read. With the dialog, or with
+                            // a required field empty, the button caption changes to Confirm Save
                             // and the operator finishes the process.
-                            if (!_showOperatorConfirmDialog)
+                            if (!_showOperatorConfirmDialog && (bool)Invoke(new Func<bool>(ReadRequiredFields)))
                             {
                                 Thread.Sleep(2000);
                                 // A failure to certify is only logged here. The uncertified
@@ -1507,8 +1513,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         {
             // Option "1" builds the name from the entered fields, option "2" uses the standard
             // name, and option "3" keeps the sent name. With "1", First, Last and 101 give
-            // "First-Last-101-D…T…". If only Last is entered, nothing matches and the sent name is
-            // kept.
+            // "First-Last-101-D…T…". If no field is entered, the sent name is kept.
             string _newFileName = strPDFFileName;
             if (_fileNamingOption == "1")
             {
@@ -1530,9 +1535,15 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 }
                 else if (!_hasFirst && _hasLast && _hasRoom)
                 {
-                    // Last name with room number is the only pair that leaves out the first name.
-                    // Last name alone gives no field name.
                     _fieldName = _lastName + "-" + _roomNumber;
+                }
+                else if (!_hasFirst && _hasLast)
+                {
+                    _fieldName = _lastName;
+                }
+                else if (!_hasFirst && _hasRoom)
+                {
+                    _fieldName = _roomNumber;
                 }
                 else if (_hasFirst && _hasRoom)
                 {
@@ -1892,6 +1903,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                                 _namedPipeClient.Close();
                                 _namedPipeClient.Dispose();
                             }
+                            // The signer did not take the request, so the session goes on as before the click.
+                            _saveClicked = false;
+                            EnableSaveSignButton();
+                            EnableTerminateButton();
+                            UpdateControls(SAVE_SIGNED_CAPTION_FOR_BTN, MSG_SIGNING_STATUS);
                         }
                     }
                     else if (_selectFrm._saveOption == 2)

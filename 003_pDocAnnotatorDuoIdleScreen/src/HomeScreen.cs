@@ -277,7 +277,7 @@ namespace pDocAnnotatorDuoIdleScreen
                         // The search includes subfolders, and a file can match more than one
                         // pattern.
                         var files = extensions.SelectMany(i => dirInfo.GetFiles(i, SearchOption.AllDirectories))
-                                      .Distinct()
+                                      .GroupBy(f => f.FullName).Select(f => f.First())
                                       .ToArray();
 
                         if (files.Count() > 0)
@@ -293,7 +293,7 @@ namespace pDocAnnotatorDuoIdleScreen
                             {
                                 for (int i = 0; i < files.Count(); i++)
                                 {
-                                    _images.Add(files[i].Name);
+                                    _images.Add(files[i].FullName);
                                 }
 
 
@@ -409,9 +409,8 @@ namespace pDocAnnotatorDuoIdleScreen
                 {
                     log.Debug("DisplayHomeScreen :: EXCEPTION = " + ex.Message);
                 }
-                // Unexpected exceptions also return null, so HomeScreen_Load treats them like
-                // success and keeps the form open.
-                return null;
+                // Unexpected exceptions become a message for the user too.
+                return ex.Message;
             }
 
         }
@@ -498,6 +497,7 @@ namespace pDocAnnotatorDuoIdleScreen
                 if (registryKey != null)
                 {
                     copyright = (string)registryKey.GetValue("Copyright");
+                    registryKey.Close();
                     return copyright;
                 }
                 return copyright;
@@ -523,6 +523,7 @@ namespace pDocAnnotatorDuoIdleScreen
                 if (registryKey != null)
                 {
                     registryValue = (string)registryKey.GetValue("Version");
+                    registryKey.Close();
                     return registryValue;
                 }
                 return registryValue;
@@ -544,7 +545,9 @@ namespace pDocAnnotatorDuoIdleScreen
             Image img = Image.FromStream(stream);
             picBoxLogo.Left = 0;
             picBoxLogo.Top = 0;
-            picBoxLogo.Image = resizeImage(Image.FromStream(stream), new Size(this.Width - 8, picBoxLogo.Height));
+            picBoxLogo.Image = resizeImage(img, new Size(this.Width - 8, picBoxLogo.Height));
+            img.Dispose();
+            stream.Close();
         }
 
         /// <summary>
@@ -559,7 +562,7 @@ namespace pDocAnnotatorDuoIdleScreen
             {
                 _selected = 0;
 
-                ShowImage(_imageFolderPath + @"\" + _images[_selected]);
+                ShowImage(_images[_selected]);
             }
             else
             {
@@ -567,7 +570,7 @@ namespace pDocAnnotatorDuoIdleScreen
 
                 if (_selected <= _images.Count - 1)
                 {
-                    ShowImage(_imageFolderPath + @"\" + _images[_selected]);
+                    ShowImage(_images[_selected]);
                 }
             }
         }

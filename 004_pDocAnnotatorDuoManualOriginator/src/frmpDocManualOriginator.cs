@@ -657,6 +657,7 @@ namespace pDocAnnotatorDuoManualOriginator
                 }
 
                 log.Debug("PushDoc :: Exception = " + ex.Message);
+                ShowMessage(ex.Message, true);
 
                 //Dispose the Timer instance to cancel the signing session.
                 if (_signingTimeout != 0)
@@ -1839,8 +1840,7 @@ namespace pDocAnnotatorDuoManualOriginator
             try
             {
                 // Option "1" joins the captured non-empty fields with "-". For example, Ann, Lee
-                // and 12 give "Ann-Lee-12". Combinations not listed here, such as last name only,
-                // keep the sent name.
+                // and 12 give "Ann-Lee-12". With no field captured the sent name is kept.
                 if (_fileNamingOption == "1")
                 {
                     string tmpFileName = string.Empty;
@@ -1863,6 +1863,14 @@ namespace pDocAnnotatorDuoManualOriginator
                     else if ((!string.IsNullOrEmpty(_firstName) && string.IsNullOrEmpty(_lastName) && !string.IsNullOrEmpty(_roomNumber)))
                     {
                         tmpFileName = _firstName + "-" + _roomNumber;
+                    }
+                    else if ((string.IsNullOrEmpty(_firstName) && !string.IsNullOrEmpty(_lastName) && string.IsNullOrEmpty(_roomNumber)))
+                    {
+                        tmpFileName = _lastName;
+                    }
+                    else if ((string.IsNullOrEmpty(_firstName) && string.IsNullOrEmpty(_lastName) && !string.IsNullOrEmpty(_roomNumber)))
+                    {
+                        tmpFileName = _roomNumber;
                     }
 
                     if (!string.IsNullOrEmpty(tmpFileName))

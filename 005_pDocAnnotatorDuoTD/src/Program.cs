@@ -103,12 +103,13 @@ namespace pDocAnnotatorDuoTD
             }
             catch (Exception ex)
             {
-                // Exceptions are recorded only when debug logging is enabled; otherwise startup
-                // fails silently.
-                if (log.IsDebugEnabled) 
+                // A startup failure is logged as an error and ends the process with a failure
+                // status.
+                if (log.IsErrorEnabled)
                 {
-                    log.Debug("pDoc Signer Main EXCEPTION = " + ex.Message);
+                    log.Error("pDoc Signer Main EXCEPTION = " + ex.Message);
                 }
+                Environment.ExitCode = 1;
             }
         }
 
