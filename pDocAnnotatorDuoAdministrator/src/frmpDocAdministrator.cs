@@ -42,7 +42,7 @@ namespace pDocAnnotatorDuoAdministrator
         /// appending "\\" to the selected path.
         /// </summary>
         string _storagePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\pDoc Annotator Duo\\";
-        string _selectionfFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\";
+        string _selectionFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\";
         string _inputFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\";
         string _defaultDocPathforOriginator = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\pDoc Annotator Duo Sample Document.pdf";
         string _configurationFilePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\ConfigurationData.xml";
@@ -722,7 +722,7 @@ namespace pDocAnnotatorDuoAdministrator
                 }
                 else
                 {
-                    txtSelectionFolder.Text = _selectionfFolderPath;
+                    txtSelectionFolder.Text = _selectionFolderPath;
                 }
                 if (!string.IsNullOrEmpty(Convert.ToString(ConfigValues["OriginatorDefaultDocPath"])))
                 {
@@ -941,7 +941,7 @@ namespace pDocAnnotatorDuoAdministrator
                 string DISPLAYSCROLLBAROPT_PATH = @"pDocAnnotatorDuo/ScrollBar/DisplayScrollBarOption";
                 string SCROLLBAR_PATH = @"pDocAnnotatorDuo/ScrollBar/ScrollBarWidth";
                 string MESSAGE_TEXT_PATH = @"pDocAnnotatorDuo/DoneButton/MessageText";
-                string MESAGE_TEXT_VALUE = "Do you agree that the information you have provided is complete and correct, and that you want to conduct business electronically.";
+                string MESSAGE_TEXT_VALUE = "Do you agree that the information you have provided is complete and correct, and that you want to conduct business electronically.";
 
                 if (!File.Exists(signaturePath))
                 {
@@ -1020,14 +1020,14 @@ namespace pDocAnnotatorDuoAdministrator
                 }
                     
 
-                XmlNode chkMsgTextNode = doc.SelectSingleNode(MESSAGE_TEXT_PATH);
-                if (chkMsgTextNode != null)
+                XmlNode confirmMsgTextNode = doc.SelectSingleNode(MESSAGE_TEXT_PATH);
+                if (confirmMsgTextNode != null)
                 {
-                    txtConfirmationMsg.Text = chkMsgTextNode.InnerText;
+                    txtConfirmationMsg.Text = confirmMsgTextNode.InnerText;
                 }
                 else
                 {
-                    txtConfirmationMsg.Text = MESAGE_TEXT_VALUE;
+                    txtConfirmationMsg.Text = MESSAGE_TEXT_VALUE;
                 }
             }
             catch (Exception ex)
@@ -1081,8 +1081,7 @@ namespace pDocAnnotatorDuoAdministrator
         private bool IsNumber(string input)
         {
             int n = 0;
-            bool x = int.TryParse(input, out n);
-            return x;
+            return int.TryParse(input, out n);
         }
         #endregion
 
@@ -1163,9 +1162,9 @@ namespace pDocAnnotatorDuoAdministrator
                                     // The no-scroll and default options write the same fixed
                                     // registry value. They differ only in the option number saved
                                     // to the XML file.
-                                    String hexVal = "255";
-                                    hexVal = "-" + hexVal;
-                                    updReg.SetScrollWidth(hexVal);
+                                    String regVal = "255";
+                                    regVal = "-" + regVal;
+                                    updReg.SetScrollWidth(regVal);
                                     _customScrollWidth = false;
                                 }
                                 else
@@ -1180,9 +1179,9 @@ namespace pDocAnnotatorDuoAdministrator
                             {
                                 displayScrollBarNode.InnerText = "1";
                                 UpdateRegistry updReg = new UpdateRegistry();
-                                String hexVal = "255";
-                                hexVal = "-" + hexVal;
-                                updReg.SetScrollWidth(hexVal);
+                                String regVal = "255";
+                                regVal = "-" + regVal;
+                                updReg.SetScrollWidth(regVal);
                                 _customScrollWidth = false;
                             }
                         }
@@ -1190,9 +1189,9 @@ namespace pDocAnnotatorDuoAdministrator
                         {
                             displayScrollBarNode.InnerText = "1";
                             UpdateRegistry updReg = new UpdateRegistry();
-                            String hexVal = "255";
-                            hexVal = "-" + hexVal;
-                            updReg.SetScrollWidth(hexVal);
+                            String regVal = "255";
+                            regVal = "-" + regVal;
+                            updReg.SetScrollWidth(regVal);
                             _customScrollWidth = false;
                         } 
                     }
@@ -1208,9 +1207,9 @@ namespace pDocAnnotatorDuoAdministrator
                                {
                                    displayScrollBarNode.InnerText = "2";
                                    UpdateRegistry updReg = new UpdateRegistry();
-                                   String hexVal = "255";
-                                   hexVal = "-" + hexVal;
-                                   updReg.SetScrollWidth(hexVal);
+                                   String regVal = "255";
+                                   regVal = "-" + regVal;
+                                   updReg.SetScrollWidth(regVal);
                                    _customScrollWidth = false;
                                }
                                else
@@ -1222,9 +1221,9 @@ namespace pDocAnnotatorDuoAdministrator
                             {
                                 displayScrollBarNode.InnerText = "2";
                                 UpdateRegistry updReg = new UpdateRegistry();
-                                String hexVal = "255";
-                                hexVal = "-" + hexVal;
-                                updReg.SetScrollWidth(hexVal);
+                                String regVal = "255";
+                                regVal = "-" + regVal;
+                                updReg.SetScrollWidth(regVal);
                                 _customScrollWidth = false;
                             } 
                         }
@@ -1232,9 +1231,9 @@ namespace pDocAnnotatorDuoAdministrator
                         {
                             displayScrollBarNode.InnerText = "2";
                             UpdateRegistry updReg = new UpdateRegistry();
-                            String hexVal = "255";
-                            hexVal = "-" + hexVal;
-                            updReg.SetScrollWidth(hexVal);
+                            String regVal = "255";
+                            regVal = "-" + regVal;
+                            updReg.SetScrollWidth(regVal);
                             _customScrollWidth = false;
                         }
                     }
@@ -1265,9 +1264,9 @@ namespace pDocAnnotatorDuoAdministrator
                                         // example, 20 pixels gives "-300" and 85 gives "-1275".
                                         // The 17 to 85 check in SaveInformation runs before this
                                         // method, so Convert.ToInt32 only sees digits.
-                                        String hexVal = (Convert.ToString((dimVal) * 15));
-                                        hexVal = "-" + hexVal;
-                                        updReg.SetScrollWidth(hexVal);
+                                        String regVal = (Convert.ToString((dimVal) * 15));
+                                        regVal = "-" + regVal;
+                                        updReg.SetScrollWidth(regVal);
                                     }
                                     _customScrollWidth = true;
                                 }
@@ -1308,9 +1307,9 @@ namespace pDocAnnotatorDuoAdministrator
                                     scrollWidthVal.InnerText = txtScrollWidth.Text.Trim();
                                     UpdateRegistry updReg = new UpdateRegistry();
                                     Int32 dimVal = Convert.ToInt32(txtScrollWidth.Text.Trim());
-                                    String hexVal = (Convert.ToString((dimVal) * 15));
-                                    hexVal = "-" + hexVal;
-                                    updReg.SetScrollWidth(hexVal);
+                                    String regVal = (Convert.ToString((dimVal) * 15));
+                                    regVal = "-" + regVal;
+                                    updReg.SetScrollWidth(regVal);
                                     _customScrollWidth = true;
                                 }
                             }
@@ -1333,9 +1332,9 @@ namespace pDocAnnotatorDuoAdministrator
                                         scrollWidthVal.InnerText = txtScrollWidth.Text.Trim();
                                         UpdateRegistry updReg = new UpdateRegistry();
                                         Int32 dimVal = Convert.ToInt32(txtScrollWidth.Text.Trim());
-                                        String hexVal = (Convert.ToString((dimVal) * 15));
-                                        hexVal = "-" + hexVal;
-                                        updReg.SetScrollWidth(hexVal);
+                                        String regVal = (Convert.ToString((dimVal) * 15));
+                                        regVal = "-" + regVal;
+                                        updReg.SetScrollWidth(regVal);
                                     }
                                 }
                                 else
@@ -1698,18 +1697,18 @@ namespace pDocAnnotatorDuoAdministrator
 
                     if (monitoringOptionElement == null)
                     {
-                        XmlElement _MonitoringOption = xmlDocument.CreateElement("MonitoringOption");
-                        _MonitoringOption.InnerText = "1";
-                        documentOptionsElement.AppendChild(_MonitoringOption);
+                        XmlElement monitoringOption = xmlDocument.CreateElement("MonitoringOption");
+                        monitoringOption.InnerText = "1";
+                        documentOptionsElement.AppendChild(monitoringOption);
                     }
 
                     XmlElement pollingTimeElement = (XmlElement)documentOptionsElement.SelectSingleNode("PollingTime");
 
                     if (pollingTimeElement == null)
                     {
-                        XmlElement _PollingTime = xmlDocument.CreateElement("PollingTime");
-                        _PollingTime.InnerText = "3";
-                        documentOptionsElement.AppendChild(_PollingTime);
+                        XmlElement pollingTime = xmlDocument.CreateElement("PollingTime");
+                        pollingTime.InnerText = "3";
+                        documentOptionsElement.AppendChild(pollingTime);
                     }
 
                     // Each section is saved separately. A file lacking the Operator section still
@@ -1725,27 +1724,27 @@ namespace pDocAnnotatorDuoAdministrator
 
                     if (operatorConfirmationElement == null)
                     {
-                        XmlElement _OperatorConfirmation = xmlDocument.CreateElement("OperatorConfirmation");
-                        _OperatorConfirmation.InnerText = "1";
-                        operatorElement.AppendChild(_OperatorConfirmation);
+                        XmlElement operatorConfirmation = xmlDocument.CreateElement("OperatorConfirmation");
+                        operatorConfirmation.InnerText = "1";
+                        operatorElement.AppendChild(operatorConfirmation);
                     }
 
                     XmlElement cancelledDocumentElement = (XmlElement)operatorElement.SelectSingleNode("CancelledDocument");
 
                     if (cancelledDocumentElement == null)
                     {
-                        XmlElement _CancelledDocument = xmlDocument.CreateElement("CancelledDocument");
-                        _CancelledDocument.InnerText = "0";
-                        operatorElement.AppendChild(_CancelledDocument);
+                        XmlElement cancelledDocument = xmlDocument.CreateElement("CancelledDocument");
+                        cancelledDocument.InnerText = "0";
+                        operatorElement.AppendChild(cancelledDocument);
                     }
 
                     xmlDocument.Save(_configurationFilePath);
                 }
             }
-            catch (Exception Ex)
+            catch (Exception ex)
             {
                 if (log.IsDebugEnabled)
-                    log.Debug("CheckAndUpdateXML :: EXCEPTION:" + Ex.Message);
+                    log.Debug("CheckAndUpdateXML :: EXCEPTION:" + ex.Message);
             }
 
         }
@@ -1801,55 +1800,55 @@ namespace pDocAnnotatorDuoAdministrator
 
                 XmlDocument xmlDocument = new XmlDocument();
                 StringBuilder sb = new StringBuilder();
-                using (XmlWriter xmldWriter = XmlWriter.Create(sb))
+                using (XmlWriter xmlWriter = XmlWriter.Create(sb))
                 {
                     String StoragePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\pDoc Annotator Duo\\";
                     String SelectionFolderForStandardForms = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\";
                     String OperatorMonitoringFolderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Monitor\\";
                     String OriginatorDefaultDocPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Standard Forms\\" + "pDoc Annotator Duo Sample Document.pdf";
 
-                    xmldWriter.WriteStartDocument();
-                    xmldWriter.WriteStartElement("pDocAnnotatorDuoInformation", string.Empty);
-                    xmldWriter.WriteStartElement("DocumentOptions");
-                    CreateNode("StorageFolderPath", StoragePath, xmldWriter);
-                    CreateNode("InputFolderPath",OperatorMonitoringFolderPath, xmldWriter);
-                    CreateNode("SelectionFolderPath", SelectionFolderForStandardForms, xmldWriter);  //FolderForStandardForms
-                    CreateNode("OriginatorDefaultDocPath", OriginatorDefaultDocPath, xmldWriter);  //Default document for manual orginator
-                    CreateNode("DisplayDocFullPath", "0", xmldWriter);
+                    xmlWriter.WriteStartDocument();
+                    xmlWriter.WriteStartElement("pDocAnnotatorDuoInformation", string.Empty);
+                    xmlWriter.WriteStartElement("DocumentOptions");
+                    CreateNode("StorageFolderPath", StoragePath, xmlWriter);
+                    CreateNode("InputFolderPath",OperatorMonitoringFolderPath, xmlWriter);
+                    CreateNode("SelectionFolderPath", SelectionFolderForStandardForms, xmlWriter);  //FolderForStandardForms
+                    CreateNode("OriginatorDefaultDocPath", OriginatorDefaultDocPath, xmlWriter);  //Default document for manual orginator
+                    CreateNode("DisplayDocFullPath", "0", xmlWriter);
                     // Defaults are automatic monitoring, polling every 3 seconds, operator-entered
                     // file names, and the "ask" print option. The signer defaults are the image
                     // idle display with 5000 ms per image and a 10-minute session timeout.
-                    CreateNode("MonitoringOption", "1", xmldWriter);  
-                    CreateNode("PollingTime", "3", xmldWriter);  
-                    xmldWriter.WriteEndElement();
-                    xmldWriter.WriteStartElement("FileNaming");
-                    CreateNode("FileNamingOption", "1", xmldWriter);
-                    CreateNode("FirstNameLabel", "File name", xmldWriter);
-                    CreateNode("LastNameLabel", "", xmldWriter);
-                    CreateNode("RoomNumberLabel", "", xmldWriter);
-                    CreateNode("StandardDocName", "", xmldWriter);
-                    xmldWriter.WriteEndElement();
-                    xmldWriter.WriteStartElement("Operator");
-                    CreateNode("DisplayPushPDF", "0", xmldWriter);
-                    CreateNode("DisplayReceivedPDF", "0", xmldWriter);
-                    CreateNode("DocumentPrintOption", "2", xmldWriter);
-                    CreateNode("DisplayPrintDialog", "0", xmldWriter);
-                    CreateNode("OperatorConfirmation", "1", xmldWriter);
-                    CreateNode("CancelledDocument", "0", xmldWriter);
-                    xmldWriter.WriteEndElement();
-                    xmldWriter.WriteStartElement("Signer");
-                    CreateNode("IdleDisplayType", "2", xmldWriter);
-                    CreateNode("DisplayVideoBar", "1", xmldWriter);
-                    CreateNode("TimeSpan", "5000", xmldWriter);
-                    CreateNode("SigningSessionTimeOutInMinutes", "10", xmldWriter);
-                    CreateNode("ImageFolderPath", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Idle Display\\Images\\", xmldWriter);
-                    CreateNode("ShowConfirmationMsg", "1", xmldWriter);
-                    xmldWriter.WriteEndElement();
+                    CreateNode("MonitoringOption", "1", xmlWriter);  
+                    CreateNode("PollingTime", "3", xmlWriter);  
+                    xmlWriter.WriteEndElement();
+                    xmlWriter.WriteStartElement("FileNaming");
+                    CreateNode("FileNamingOption", "1", xmlWriter);
+                    CreateNode("FirstNameLabel", "File name", xmlWriter);
+                    CreateNode("LastNameLabel", "", xmlWriter);
+                    CreateNode("RoomNumberLabel", "", xmlWriter);
+                    CreateNode("StandardDocName", "", xmlWriter);
+                    xmlWriter.WriteEndElement();
+                    xmlWriter.WriteStartElement("Operator");
+                    CreateNode("DisplayPushPDF", "0", xmlWriter);
+                    CreateNode("DisplayReceivedPDF", "0", xmlWriter);
+                    CreateNode("DocumentPrintOption", "2", xmlWriter);
+                    CreateNode("DisplayPrintDialog", "0", xmlWriter);
+                    CreateNode("OperatorConfirmation", "1", xmlWriter);
+                    CreateNode("CancelledDocument", "0", xmlWriter);
+                    xmlWriter.WriteEndElement();
+                    xmlWriter.WriteStartElement("Signer");
+                    CreateNode("IdleDisplayType", "2", xmlWriter);
+                    CreateNode("DisplayVideoBar", "1", xmlWriter);
+                    CreateNode("TimeSpan", "5000", xmlWriter);
+                    CreateNode("SigningSessionTimeOutInMinutes", "10", xmlWriter);
+                    CreateNode("ImageFolderPath", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\pDoc Annotator Duo\\Idle Display\\Images\\", xmlWriter);
+                    CreateNode("ShowConfirmationMsg", "1", xmlWriter);
+                    xmlWriter.WriteEndElement();
                     // Documents is written empty. ParseConfigurationData skips it, so nothing this
                     // form saves goes there.
-                    xmldWriter.WriteStartElement("Documents");
-                    xmldWriter.WriteEndElement();
-                    xmldWriter.WriteEndElement();
+                    xmlWriter.WriteStartElement("Documents");
+                    xmlWriter.WriteEndElement();
+                    xmlWriter.WriteEndElement();
                     
                 }
                 xmlDocument.LoadXml(sb.ToString());
