@@ -41,7 +41,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         const string MSG_DOCUMENT_NAME_SPECIAL_CHAR = "The PDF name contains the special character ~ and hence is not supported. Please remove the character ~ and try again.";
         const string MSG_SOURCE_PDFPATH_MISSING_ANNOTATOR = "Unable to locate the PDF document in the path returned by the pDoc Annotator Duo TD application.";
         const string MSG_PRINTER_NOT_AVAILABLE = "The selected printer not available. Unable to print the document.";
-        const string MSD_CANCELLED_DOCUMENT = "Signer has cancelled the document. Please confirm to continue.";
+        const string MSG_CANCELLED_DOCUMENT = "Signer has cancelled the document. Please confirm to continue.";
         
         
         const string _caption = "pDoc Annotator Duo Automatic Originator";
@@ -73,10 +73,10 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         private static string _storageFolderPath = string.Empty;
         private static string _fileNamingOption;
         private static string _printOptions = string.Empty;
-        private static string _monitroingOption;
+        private static string _monitoringOption;
 
 
-        private static bool _showOperatorConfrmDialog;
+        private static bool _showOperatorConfirmDialog;
 
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             
             // "2" selects polling and any other value selects the FileSystemWatcher. A missing
             // MonitoringOption is written as "1" during loading.
-            if (_monitroingOption == "2")
+            if (_monitoringOption == "2")
             {
                 //POLLING - start timer to monitor input folder
                 StartTimer();
@@ -536,16 +536,16 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 
                 #region Show Operator screen and start the pDoc Signer in the GemView Tablet Display
 
-                Process process1 = new Process();
-                process1.StartInfo.UseShellExecute = true;
-                process1.StartInfo.FileName = strExePath;
+                Process tdProcess = new Process();
+                tdProcess.StartInfo.UseShellExecute = true;
+                tdProcess.StartInfo.FileName = strExePath;
                 // The positional arguments for the TD are: PDF path, use-tablet flag, display
                 // name, serial, screen number, and OSK value. Each one is wrapped in quotes.
                 string strArguments = "\"" + localPDFPath + "\" \"" + _useTabletDisplay + "\" \"" + _tabletDisplayName + "\" \"" + _tabletDisplaySerialNumber + "\" \"" + _ScreenNumber + "\" \"" + _OskValue + "\"" ;
-                process1.StartInfo.Arguments = strArguments;
+                tdProcess.StartInfo.Arguments = strArguments;
                 Trace.Write("pDoc Auto :: Before starting TD :: " + DateTime.Now.ToString());
 
-                bool sentPdfToTabletDisplay = process1.Start();
+                bool sentPdfToTabletDisplay = tdProcess.Start();
 
                 // With the confirm window, the form takes over the session. Without it, this
                 // method itself waits on the named pipe.
@@ -572,7 +572,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                         originatorForm._displayReceivedPDF = _displayReceivedPDF;
                         originatorForm._printOption = _printOptions;
                         originatorForm._displayPrintDialog = _displayPrintDialog;
-                        originatorForm.ShowOperatorConfirmDialog = _showOperatorConfrmDialog;
+                        originatorForm.ShowOperatorConfirmDialog = _showOperatorConfirmDialog;
                         originatorForm.CancelledDoc = _cancelledDoc;
                         _appExit = false;
                         originatorForm.ShowDialog();
@@ -616,15 +616,15 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                     if (_displayPushPDF == "1")
                     {
-                        string localPDFPath1 = Path.GetTempPath();
+                        string tempPDFPath = Path.GetTempPath();
                         string filename = Path.GetFileNameWithoutExtension(localPDFPath);
 
                         // The pushed read-only view gets a temp copy with the TickCount appended,
                         // so it never holds a lock on the file being signed.
-                        localPDFPath1 = localPDFPath1 + filename + Environment.TickCount.ToString() + ".tmp";
-                        File.Copy(localPDFPath, localPDFPath1, true);
+                        tempPDFPath = tempPDFPath + filename + Environment.TickCount.ToString() + ".tmp";
+                        File.Copy(localPDFPath, tempPDFPath, true);
 
-                        DisplayPushPDFInReadOnly(localPDFPath1, filename);
+                        DisplayPushPDFInReadOnly(tempPDFPath, filename);
 
                     }
 
@@ -889,7 +889,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     // operator confirms.
                     if (_cancelledDoc)
                     {
-                        MessageBox.Show(MSD_CANCELLED_DOCUMENT, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MB_SYSTEMMODAL);
+                        MessageBox.Show(MSG_CANCELLED_DOCUMENT, CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MB_SYSTEMMODAL);
                     }
 
                     TimerCancel();
@@ -972,11 +972,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     // get the Registry values do decryption
                     UpdateRegistry _objUpdateRegistry = new UpdateRegistry();
 
-                    Dictionary<string, Object> koms = _objUpdateRegistry.GetRegistryValues();
+                    Dictionary<string, Object> registryValues = _objUpdateRegistry.GetRegistryValues();
 
                     string certPath = "";
 
-                    certPath = (string)koms["Cert Path"];
+                    certPath = (string)registryValues["Cert Path"];
 
                     // If the registry has no certificate path, CopyCertDetails is called and the
                     // values are read again. If the file at certPath still does not exist, Certify
@@ -985,15 +985,15 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     {
                         _objUpdateRegistry.CopyCertDetails();
 
-                        koms = null;
-                        koms = _objUpdateRegistry.GetRegistryValues();
+                        registryValues = null;
+                        registryValues = _objUpdateRegistry.GetRegistryValues();
                         certPath = string.Empty;
-                        certPath = (string)koms["Cert Path"];
+                        certPath = (string)registryValues["Cert Path"];
 
 
                     }
 
-                    string certPwd = _objUpdateRegistry.DecryptData((string)koms["Cert Password"], true);
+                    string certPwd = _objUpdateRegistry.DecryptData((string)registryValues["Cert Password"], true);
                     //attach the certificate,if exist.
                     if (File.Exists(certPath))
                     {
@@ -1082,7 +1082,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 string certifiedPDFFile = destinationPDFFolder + "\\" + pdfNewFileName + ".pdf";
                 
                 string certifiedXMLFile = destinationPDFFolder + "\\" + pdfNewFileName + ".xml";
-                string tempCertifiedXMLFile = destinationPDFFolder + "\\" + pdfFileName + ".xml";
+                string sourceXMLFile = destinationPDFFolder + "\\" + pdfFileName + ".xml";
 
                 #region Taking copy of PDF and XML with the updated file name
 
@@ -1097,11 +1097,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                         File.Delete(_sentPDFPath);
                     }
 
-                    if (File.Exists(tempCertifiedXMLFile))
+                    if (File.Exists(sourceXMLFile))
                     {
-                        File.Copy(tempCertifiedXMLFile, certifiedXMLFile, true);
+                        File.Copy(sourceXMLFile, certifiedXMLFile, true);
                         Thread.Sleep(200);
-                        File.Delete(tempCertifiedXMLFile);
+                        File.Delete(sourceXMLFile);
                     }
                 }
 
@@ -1163,10 +1163,10 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             try
             {
                 string fileName = Path.GetFileName(pdfPath);
-                Process process2 = new Process();
-                process2.StartInfo.FileName = Application.StartupPath + @"\pDoc Signer\pDoc Signer.exe";
-                process2.StartInfo.Arguments = "\"" + pdfPath + "\" " + "true false " + "\"" + fileName + "\"";
-                process2.Start();
+                Process process = new Process();
+                process.StartInfo.FileName = Application.StartupPath + @"\pDoc Signer\pDoc Signer.exe";
+                process.StartInfo.Arguments = "\"" + pdfPath + "\" " + "true false " + "\"" + fileName + "\"";
+                process.Start();
 
             }
             catch (Exception ex)
@@ -1256,15 +1256,15 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 if (showPrintDialog)
                 {
                     if (log.IsDebugEnabled) { log.Debug("Print :: Show print dialog before printing the document."); }
-                    PrintForm printForm1 = new PrintForm();
-                    printForm1.Location = Screen.AllScreens[0].WorkingArea.Location;
-                    printForm1.PageCount = totalPageCount;
+                    PrintForm printForm = new PrintForm();
+                    printForm.Location = Screen.AllScreens[0].WorkingArea.Location;
+                    printForm.PageCount = totalPageCount;
 
-                    DialogResult dlgResult = printForm1.ShowDialog();
+                    DialogResult dlgResult = printForm.ShowDialog();
 
                     if (dlgResult == DialogResult.OK)
                     {
-                        PdfPrint printDoc = new PdfPrint(pdfPath, printForm1.FromPage, printForm1.ToPage);
+                        PdfPrint printDoc = new PdfPrint(pdfPath, printForm.FromPage, printForm.ToPage);
 
                         try
                         {
@@ -1406,8 +1406,8 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 
                 #region Retrieve the folder locations from the Administrator to the class level private variables
 
-                string strpDocAnnotatorDuoTDDocFilePath = "pDocAnnotatorDuoInformation/DocumentOptions/StorageFolderPath";
-                string strpDocAnnotatorDuoTDPathPath = "pDocAnnotatorDuoInformation/DocumentOptions/InputFolderPath";
+                string strpStorageFolderPath = "pDocAnnotatorDuoInformation/DocumentOptions/StorageFolderPath";
+                string strpInputFolderPath = "pDocAnnotatorDuoInformation/DocumentOptions/InputFolderPath";
 
                 string strpSignerFileNamingOption = "pDocAnnotatorDuoInformation/FileNaming/FileNamingOption";
                 string strpSignerFirstNameLabel = "pDocAnnotatorDuoInformation/FileNaming/FirstNameLabel";
@@ -1430,7 +1430,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 XmlNode DirectoryPathNode;
 
-                DirectoryPathNode = DocSampleStore.SelectSingleNode(strpDocAnnotatorDuoTDPathPath);
+                DirectoryPathNode = DocSampleStore.SelectSingleNode(strpInputFolderPath);
                 if (DirectoryPathNode != null)
                 {
                     _inputFolderPath = DirectoryPathNode.InnerText;
@@ -1446,12 +1446,12 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 _storageFolderPath = string.Empty;
                 
 
-                XmlNode pDocAnnotatorDuoTDDocPathNode;
+                XmlNode storageFolderPathNode;
         
-                pDocAnnotatorDuoTDDocPathNode = DocSampleStore.SelectSingleNode(strpDocAnnotatorDuoTDDocFilePath);
+                storageFolderPathNode = DocSampleStore.SelectSingleNode(strpStorageFolderPath);
                 // These nodes are read without null checks. If any one is missing, the exception
                 // skips all later settings and the final Save, and the defaults stay in effect.
-                _storageFolderPath = pDocAnnotatorDuoTDDocPathNode.InnerText;
+                _storageFolderPath = storageFolderPathNode.InnerText;
 
                 // show pdf xml - Push pdf
                 XmlNode nodeShowPushPDF = DocSampleStore.SelectSingleNode(strpSignerPushPDF);
@@ -1542,20 +1542,20 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 XmlNode nodeSignerMonitoringOption = DocSampleStore.SelectSingleNode(strpSignerMonitoringOption);
                 if( nodeSignerMonitoringOption != null)
                 {
-                    _monitroingOption = nodeSignerMonitoringOption.InnerText;
+                    _monitoringOption = nodeSignerMonitoringOption.InnerText;
                 }
                 else
                 {
                     // When the MonitoringOption or PollingTime node is missing, it is added with
                     // its default value. The Save at the end writes it back to the file.
                     XmlElement root = DocSampleStore.DocumentElement;
-                    XmlElement nodeNew = (XmlElement)root.SelectSingleNode("DocumentOptions");
-                    if (nodeNew != null)
+                    XmlElement documentOptionsNode = (XmlElement)root.SelectSingleNode("DocumentOptions");
+                    if (documentOptionsNode != null)
                     {
-                        XmlElement node2 = DocSampleStore.CreateElement("MonitoringOption");
-                        node2.InnerText = "1";
-                        _monitroingOption = node2.InnerText;
-                        nodeNew.AppendChild(node2);
+                        XmlElement monitoringOptionNode = DocSampleStore.CreateElement("MonitoringOption");
+                        monitoringOptionNode.InnerText = "1";
+                        _monitoringOption = monitoringOptionNode.InnerText;
+                        documentOptionsNode.AppendChild(monitoringOptionNode);
                     }
                 }
 
@@ -1571,13 +1571,13 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 else
                 {
                     XmlElement root = DocSampleStore.DocumentElement;
-                    XmlElement nodeNew = (XmlElement)root.SelectSingleNode("DocumentOptions");
-                    if (nodeNew != null)
+                    XmlElement documentOptionsNode = (XmlElement)root.SelectSingleNode("DocumentOptions");
+                    if (documentOptionsNode != null)
                     {
-                        XmlElement node2 = DocSampleStore.CreateElement("PollingTime");
-                        node2.InnerText = "3";
-                        _pollingTime = Convert.ToDouble(node2.InnerText);
-                        nodeNew.AppendChild(node2);
+                        XmlElement pollingTimeNode = DocSampleStore.CreateElement("PollingTime");
+                        pollingTimeNode.InnerText = "3";
+                        _pollingTime = Convert.ToDouble(pollingTimeNode.InnerText);
+                        documentOptionsNode.AppendChild(pollingTimeNode);
                     }
                 }
                 #endregion Retrieve the PollingTime from the Administrator to the class level private variables
@@ -1589,11 +1589,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 {
                     if (nodeOpConfirmation.InnerText == "1")
                     {
-                        _showOperatorConfrmDialog = true;
+                        _showOperatorConfirmDialog = true;
                     }
                     else if (nodeOpConfirmation.InnerText == "2")
                     {
-                        _showOperatorConfrmDialog = false;
+                        _showOperatorConfirmDialog = false;
                     }
                     else
                     {
@@ -1769,7 +1769,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             }
         }
 
-        private static bool checkDisplayMonitorResolution(string _tabletDisplayName)
+        private static bool checkDisplayMonitorResolution(string tabletDisplayName)
         {
             bool IsDisplaysupported = false;
 
@@ -1786,7 +1786,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
             // The second word of the display name is the size, for example "GemView 10 ..." gives
             // "10". A name with no space throws here, and the outer catch turns that into "not
             // available".
-            string TDDisplaySize = _tabletDisplayName.Split(' ')[1];
+            string TDDisplaySize = tabletDisplayName.Split(' ')[1];
 
             // Both landscape and portrait forms of the native resolution are accepted: 1280x800
             // for size 10, 1366x768 for 16, and 1024x600 for 7. Any other size is rejected.

@@ -375,11 +375,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     // and disposes the client once the write has ended.
                     Thread.Sleep(500);
                 }
-                catch (TimeoutException tmeout)
+                catch (TimeoutException timeoutEx)
                 {
                     if (log.IsDebugEnabled)
                     {
-                        log.Debug("Save signed document :: EXCEPTION = " + tmeout.Message);
+                        log.Debug("Save signed document :: EXCEPTION = " + timeoutEx.Message);
                     }
                     if (_namedPipeClient.IsConnected)
                     {
@@ -1891,11 +1891,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                             _namedPipeClient.BeginWrite(_statusMessage, 0, _statusMessage.Length, new AsyncCallback(AsyncSend), _namedPipeClient);
                             Thread.Sleep(500);
                         }
-                        catch (TimeoutException tmeout)
+                        catch (TimeoutException timeoutEx)
                         {
                             if (log.IsDebugEnabled)
                             {
-                                log.Debug("SAVE :: EXCEPTION = " + tmeout.Message);
+                                log.Debug("SAVE :: EXCEPTION = " + timeoutEx.Message);
                             }
                             if (_namedPipeClient.IsConnected)
                             {
@@ -1960,11 +1960,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                             _namedPipeClient.BeginWrite(_statusMessage, 0, _statusMessage.Length, new AsyncCallback(AsyncSend), _namedPipeClient);
                             Thread.Sleep(500);
                         }
-                        catch (TimeoutException tmeout)
+                        catch (TimeoutException timeoutEx)
                         {
                             if (log.IsDebugEnabled)
                             {
-                                log.Debug("RESUME :: EXCEPTION = " + tmeout.Message);
+                                log.Debug("RESUME :: EXCEPTION = " + timeoutEx.Message);
                             }
                             if (_namedPipeClient.IsConnected)
                             {
