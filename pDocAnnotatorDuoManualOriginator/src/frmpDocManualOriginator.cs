@@ -1179,16 +1179,16 @@ namespace pDocAnnotatorDuoManualOriginator
         /// <summary>
         /// This method checks whether the Tablet display monitor resolution is correct for GemView
         /// </summary>
-        /// <param name="_tabletDisplayName"></param>
+        /// <param name="tabletDisplayName"></param>
         /// <returns></returns>
-        private bool checkDisplayMonitorResolution(string _tabletDisplayName)
+        private bool checkDisplayMonitorResolution(string tabletDisplayName)
         {
             bool retValue = false;
             string modelName = string.Empty;
 
             // This expects the display name to be "GemView <model> ...". A name without a space
             // throws IndexOutOfRange, and the Load catch block absorbs it.
-            modelName = _tabletDisplayName.Split(' ')[1];
+            modelName = tabletDisplayName.Split(' ')[1];
 
             if (modelName == "10")
             {
@@ -1276,14 +1276,14 @@ namespace pDocAnnotatorDuoManualOriginator
         {
             try
             {
-                Process pIdleScreen = new Process();
+                Process pDocSigner = new Process();
 
                 // This passes "true true" to show the pushed copy in read-only mode, and the
                 // received document passes "true false". The display name is passed last.
-                pIdleScreen.StartInfo.FileName = System.Windows.Forms.Application.StartupPath + "\\pDoc Signer\\pDoc Signer.exe";
-                pIdleScreen.StartInfo.Arguments = '"' + _tempFilePath + '"' + " true true " + '"' + filename + '"';
+                pDocSigner.StartInfo.FileName = System.Windows.Forms.Application.StartupPath + "\\pDoc Signer\\pDoc Signer.exe";
+                pDocSigner.StartInfo.Arguments = '"' + _tempFilePath + '"' + " true true " + '"' + filename + '"';
 
-                pIdleScreen.Start();
+                pDocSigner.Start();
             }
             catch (Exception ex)
             {
@@ -1699,8 +1699,8 @@ namespace pDocAnnotatorDuoManualOriginator
                 XmlElement docOptionsNode = (XmlElement)root.SelectSingleNode("DocumentOptions");
                 if (docOptionsNode != null)
                 {
-                    XmlElement menu = (XmlElement)docOptionsNode.SelectSingleNode("MonitoringOption");
-                    if (menu == null)
+                    XmlElement monitoringOptionNode = (XmlElement)docOptionsNode.SelectSingleNode("MonitoringOption");
+                    if (monitoringOptionNode == null)
                     {
                         XmlElement monitoringOption;
                         monitoringOption = xmlDoc.CreateElement("MonitoringOption");
@@ -1799,12 +1799,12 @@ namespace pDocAnnotatorDuoManualOriginator
             try
             {
                 pListBoxItem selectedDoc = lstDocuments.SelectedItem as pListBoxItem;
-                string bSelectedDoc = selectedDoc.itemValue;
+                string selectedDocPath = selectedDoc.itemValue;
 
                 string fileName = string.Empty;
 
 
-                fileName = Path.GetFileNameWithoutExtension(bSelectedDoc);
+                fileName = Path.GetFileNameWithoutExtension(selectedDocPath);
 
                 ListViewItem item = new ListViewItem(new string[] { fileName, System.Environment.MachineName, sendingTime, "Info" });
                 ListViewItem _sentItem = lvwDocuments.Items.Insert(0, item);
@@ -2268,10 +2268,10 @@ namespace pDocAnnotatorDuoManualOriginator
                     DialogResult _result = printForm.ShowDialog();
                     if (_result == DialogResult.OK)
                     {
-                        PdfPrint pdfrint = new PdfPrint(pdfPath, printForm.FromPage, printForm.ToPage);
+                        PdfPrint pdfPrint = new PdfPrint(pdfPath, printForm.FromPage, printForm.ToPage);
                         try
                         {
-                            pdfrint.Print();
+                            pdfPrint.Print();
                         }
                         catch (Exception printEx)
                         {
@@ -2292,10 +2292,10 @@ namespace pDocAnnotatorDuoManualOriginator
                 {
                     log.Debug("Print :: Do not show print dialog before printing the document.");
                     
-                    PdfPrint pdfrint = new PdfPrint(pdfPath, 1, pageCount);
+                    PdfPrint pdfPrint = new PdfPrint(pdfPath, 1, pageCount);
                     try
                     {
-                        pdfrint.Print();
+                        pdfPrint.Print();
                     }
                     catch (Exception printEx)
                     {
@@ -2329,12 +2329,12 @@ namespace pDocAnnotatorDuoManualOriginator
             {
                 string _fileName = pdfPath.Substring(pdfPath.LastIndexOf('\\') + 1);
 
-                Process pIdleScreen = new Process();
+                Process pDocSigner = new Process();
 
-                pIdleScreen.StartInfo.FileName = System.Windows.Forms.Application.StartupPath + "\\pDoc Signer\\pDoc Signer.exe";
-                pIdleScreen.StartInfo.Arguments = '"' + pdfPath + '"' + " true false " + '"' + _fileName + '"';
+                pDocSigner.StartInfo.FileName = System.Windows.Forms.Application.StartupPath + "\\pDoc Signer\\pDoc Signer.exe";
+                pDocSigner.StartInfo.Arguments = '"' + pdfPath + '"' + " true false " + '"' + _fileName + '"';
 
-                pIdleScreen.Start();
+                pDocSigner.Start();
             }
             catch (Exception ex)
             {
