@@ -210,16 +210,13 @@ namespace pDocAnnotatorDuoIdleScreen
                     pnlDefaultScreen.Width = this.Width;
                     pnlDefaultScreen.Height = this.Height - picGemLogo.Height - 8;
 
-                    pnlDefaultScreen.Left = pnlDefaultScreen.Left;
 
                     lblCopryRight.Text = GetCopyrightText();
                     // The label shows "Version:" and the value read from the registry; it is set
                     // afresh because every resize lays the screen out again.
                     lblversion.Text = "Version:" + ReadpDocAnnotatorDuoVersion();
 
-                    Bitmap bit = new Bitmap(Properties.Resources.TopazLogo);
-
-                    picBoxLogo.Image = bit;
+                    picBoxLogo.Image = new Bitmap(Properties.Resources.TopazLogo);
                     // Centres the control horizontally. For example, a 316 pixel wide logo on an
                     // 848 pixel wide form gets Left = (848 - 316) / 2 = 266.
                     picBoxLogo.Left = (this.Width - picBoxLogo.Width) / 2;
@@ -254,7 +251,6 @@ namespace pDocAnnotatorDuoIdleScreen
                         pnlDefaultScreen.Width = this.Width;
                         pnlDefaultScreen.Height = this.Height - picGemLogo.Height;
 
-                        pnlDefaultScreen.Left = pnlDefaultScreen.Left;
                         picBoxLogo.Width = pnlDefaultScreen.Width;
 
                         // Guards against setting a negative height when the form is too short.
@@ -284,7 +280,7 @@ namespace pDocAnnotatorDuoIdleScreen
                         {
                             if (files.Count() == 1)
                             {
-                                picBoxLogo.Image = resizeImage(Image.FromFile(files[0].FullName), new Size(this.Width - 8, picBoxLogo.Height)); ;
+                                picBoxLogo.Image = resizeImage(Image.FromFile(files[0].FullName), new Size(this.Width - 8, picBoxLogo.Height));
                                 picBoxLogo.Left = 0;
                                 picBoxLogo.Top = 0;
                                 picBoxLogo.SizeMode = PictureBoxSizeMode.AutoSize;
@@ -372,15 +368,15 @@ namespace pDocAnnotatorDuoIdleScreen
 
                         var dir = new DirectoryInfo(_videoFolderPath);
 
-                        var exte = new[] { "*.mp4", "*.mpeg", "*.mpg", "*.3gp", "*.asf", "*.m4v", "*.mkv", "*.mov", "*.wmv" };
+                        var videoExtensions = new[] { "*.mp4", "*.mpeg", "*.mpg", "*.3gp", "*.asf", "*.m4v", "*.mkv", "*.mov", "*.wmv" };
 
-                        var fil = exte.SelectMany(i => dir.GetFiles(i, SearchOption.AllDirectories)).Distinct().ToArray();
+                        var videoFiles = videoExtensions.SelectMany(i => dir.GetFiles(i, SearchOption.AllDirectories)).Distinct().ToArray();
 
-                        if (fil.Count() > 0)
+                        if (videoFiles.Count() > 0)
                         {
                             // Only the first matching video is played, and loop mode repeats it
                             // indefinitely.
-                            axWindowsMediaPlayer1.URL = dir + (@"\" + fil[0].Name);
+                            axWindowsMediaPlayer1.URL = dir + (@"\" + videoFiles[0].Name);
                             axWindowsMediaPlayer1.settings.setMode("loop", true);
                             axWindowsMediaPlayer1.stretchToFit = true;
                         }
@@ -391,9 +387,9 @@ namespace pDocAnnotatorDuoIdleScreen
                         }
 
                     }
-                    catch (Exception _avVideoEx)
+                    catch (Exception videoEx)
                     {
-                        return _avVideoEx.Message;
+                        return videoEx.Message;
                     }
                 }
 
@@ -453,7 +449,7 @@ namespace pDocAnnotatorDuoIdleScreen
                 {
                     // A display name without a space makes the index throw; the method then logs
                     // the exception and returns null.
-                    _tabletNumber = _TabletDisplayName.Split(' ')[1].ToString();
+                    _tabletNumber = _TabletDisplayName.Split(' ')[1];
                 }
 
                 // A form that is exactly square counts as portrait.
@@ -624,7 +620,7 @@ namespace pDocAnnotatorDuoIdleScreen
         /// </summary>
         private Image resizeImage(Image imgToResize, Size size)
         {
-            return (Image)(new Bitmap(imgToResize, size));
+            return new Bitmap(imgToResize, size);
         }
 
         #endregion Methods

@@ -38,7 +38,7 @@ namespace pDocAnnotatorDuoIdleScreen
                     // argument clears the flag, and with no argument the form's own default stays.
                     if (args.Length > 0)
                     {
-                        if (args[0].ToString() == "True")
+                        if (args[0] == "True")
                         {
                             frmHomeScreen._isMinimizedArg = true;
                         }
