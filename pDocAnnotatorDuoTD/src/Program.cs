@@ -27,7 +27,7 @@ namespace pDocAnnotatorDuoTD
                 // app exits early.
                 PDFSigner pdfsigner = new PDFSigner();
                 Screen[] displays = Screen.AllScreens;
-                int itemindex = 0;
+                int screenIndex = 0;
                 if (!pdfsigner.IsDisposed)
                 {
                     // Exactly six arguments are required: document path, tablet flag, display
@@ -57,8 +57,8 @@ namespace pDocAnnotatorDuoTD
                         {
                             // The screen index is read only in tablet mode; a non-numeric value
                             // throws and is logged by the catch below.
-                            itemindex = Convert.ToInt32(args[4]);         //target display number
-                            pdfsigner._ScreenNum = itemindex;
+                            screenIndex = Convert.ToInt32(args[4]);         //target display number
+                            pdfsigner._ScreenNum = screenIndex;
                             _tabletDisplay = true;                                  //Tablet Display
                             // With a single monitor the form is shown with its default placement,
                             // and the index is not used to look up a screen.
@@ -68,12 +68,12 @@ namespace pDocAnnotatorDuoTD
                                 // Placement is applied in Normal state before maximizing, so the
                                 // window maximizes on the chosen screen. An index at or beyond the
                                 // screen count throws and is logged.
-                                pdfsigner.Left = displays[itemindex].WorkingArea.Left;
-                                pdfsigner.Top = displays[itemindex].WorkingArea.Top;
+                                pdfsigner.Left = displays[screenIndex].WorkingArea.Left;
+                                pdfsigner.Top = displays[screenIndex].WorkingArea.Top;
                                 pdfsigner.WindowState = FormWindowState.Normal;
                                 pdfsigner.StartPosition = FormStartPosition.Manual;
-                                pdfsigner.Height = displays[itemindex].WorkingArea.Height;
-                                pdfsigner.Width = displays[itemindex].WorkingArea.Width;
+                                pdfsigner.Height = displays[screenIndex].WorkingArea.Height;
+                                pdfsigner.Width = displays[screenIndex].WorkingArea.Width;
                                 pdfsigner.WindowState = FormWindowState.Maximized;
                             }
                         
