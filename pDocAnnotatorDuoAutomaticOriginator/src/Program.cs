@@ -1399,8 +1399,8 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                     return; //Stop loading the information and exit the function
                 }
 
-                XmlDocument DocSampleStore = new XmlDocument();
-                DocSampleStore.Load(strConfigFilePath);
+                XmlDocument configDoc = new XmlDocument();
+                configDoc.Load(strConfigFilePath);
 
                 #endregion Check for the existence of the ConfigurationData.xml file
                 
@@ -1430,7 +1430,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 XmlNode DirectoryPathNode;
 
-                DirectoryPathNode = DocSampleStore.SelectSingleNode(strpInputFolderPath);
+                DirectoryPathNode = configDoc.SelectSingleNode(strpInputFolderPath);
                 if (DirectoryPathNode != null)
                 {
                     _inputFolderPath = DirectoryPathNode.InnerText;
@@ -1448,24 +1448,24 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 XmlNode storageFolderPathNode;
         
-                storageFolderPathNode = DocSampleStore.SelectSingleNode(strpStorageFolderPath);
+                storageFolderPathNode = configDoc.SelectSingleNode(strpStorageFolderPath);
                 // These nodes are read without null checks. If any one is missing, the exception
                 // skips all later settings and the final Save, and the defaults stay in effect.
                 _storageFolderPath = storageFolderPathNode.InnerText;
 
                 // show pdf xml - Push pdf
-                XmlNode nodeShowPushPDF = DocSampleStore.SelectSingleNode(strpSignerPushPDF);
+                XmlNode nodeShowPushPDF = configDoc.SelectSingleNode(strpSignerPushPDF);
                 _displayPushPDF = Convert.ToString(nodeShowPushPDF.InnerText);
 
                 // Show pdf xml - received pdf				
-                XmlNode nodeshowRecPDF = DocSampleStore.SelectSingleNode(strpSignerReceivedPDF);
+                XmlNode nodeshowRecPDF = configDoc.SelectSingleNode(strpSignerReceivedPDF);
                 _displayReceivedPDF = Convert.ToString(nodeshowRecPDF.InnerText);
 
                 // show pdf xml - print 				
-                XmlNode nodeshowPDFPrint = DocSampleStore.SelectSingleNode(strpSignerPrintPDF);
+                XmlNode nodeshowPDFPrint = configDoc.SelectSingleNode(strpSignerPrintPDF);
                 _printOptions = Convert.ToString(nodeshowPDFPrint.InnerText);
 
-                XmlNode nodeshowDisplayPrintDialog = DocSampleStore.SelectSingleNode(strpDisplayPrintDialog);
+                XmlNode nodeshowDisplayPrintDialog = configDoc.SelectSingleNode(strpDisplayPrintDialog);
                 if (nodeshowDisplayPrintDialog.InnerText == "1")
                 {
                     _displayPrintDialog = true;
@@ -1479,7 +1479,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the FileNaming information from the Administrator to the class level private variables
 
-                XmlNode nodeFileNamingOption = DocSampleStore.SelectSingleNode(strpSignerFileNamingOption);
+                XmlNode nodeFileNamingOption = configDoc.SelectSingleNode(strpSignerFileNamingOption);
                 if (nodeFileNamingOption != null)
                 {
                     if (nodeFileNamingOption.InnerText == "1")
@@ -1498,19 +1498,19 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 if (_fileNamingOption == "1")
                 {
-                    XmlNode nodefileFirstNameLabel = DocSampleStore.SelectSingleNode(strpSignerFirstNameLabel);
+                    XmlNode nodefileFirstNameLabel = configDoc.SelectSingleNode(strpSignerFirstNameLabel);
                     if (nodefileFirstNameLabel != null)
                     {
                         _firstNameLabel = nodefileFirstNameLabel.InnerText;
                     }
 
-                    XmlNode nodeFileLastNameLabel = DocSampleStore.SelectSingleNode(strpSignerLastNameLabel);
+                    XmlNode nodeFileLastNameLabel = configDoc.SelectSingleNode(strpSignerLastNameLabel);
                     if (nodeFileLastNameLabel != null)
                     {
                         _lastNameLabel = nodeFileLastNameLabel.InnerText;
                     }
 
-                    XmlNode nodeFileRoomNumberLabel = DocSampleStore.SelectSingleNode(strpSignerRoomNumberLabel);
+                    XmlNode nodeFileRoomNumberLabel = configDoc.SelectSingleNode(strpSignerRoomNumberLabel);
                     if (nodeFileRoomNumberLabel != null)
                     {
                         _roomNumberLabel = nodeFileRoomNumberLabel.InnerText;
@@ -1518,7 +1518,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 }
                 else if (_fileNamingOption == "2")
                 {
-                    XmlNode nodeStdDocName = DocSampleStore.SelectSingleNode(strpSignerStdDocName);
+                    XmlNode nodeStdDocName = configDoc.SelectSingleNode(strpSignerStdDocName);
                     if (nodeStdDocName != null)
                     {
                         _stdDocumentName = nodeStdDocName.InnerText;
@@ -1529,7 +1529,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the SigningSessionTimeOutInMinutes information from the Administrator to the class level private variables
 
-                XmlNode nodeSignerTimeout = DocSampleStore.SelectSingleNode(strpSignerTimeout);
+                XmlNode nodeSignerTimeout = configDoc.SelectSingleNode(strpSignerTimeout);
                 // The config holds minutes and the code stores milliseconds, for example 10 * 60 *
                 // 1000 = 600000. A value of 0 turns the session timer off, because SignPDF and
                 // TimerCancel both test for zero.
@@ -1539,7 +1539,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the MonitoringOption from the Administrator to the class level private variables
 
-                XmlNode nodeSignerMonitoringOption = DocSampleStore.SelectSingleNode(strpSignerMonitoringOption);
+                XmlNode nodeSignerMonitoringOption = configDoc.SelectSingleNode(strpSignerMonitoringOption);
                 if( nodeSignerMonitoringOption != null)
                 {
                     _monitoringOption = nodeSignerMonitoringOption.InnerText;
@@ -1548,11 +1548,11 @@ namespace pDocAnnotatorDuoAutomaticOriginator
                 {
                     // When the MonitoringOption or PollingTime node is missing, it is added with
                     // its default value. The Save at the end writes it back to the file.
-                    XmlElement root = DocSampleStore.DocumentElement;
+                    XmlElement root = configDoc.DocumentElement;
                     XmlElement documentOptionsNode = (XmlElement)root.SelectSingleNode("DocumentOptions");
                     if (documentOptionsNode != null)
                     {
-                        XmlElement monitoringOptionNode = DocSampleStore.CreateElement("MonitoringOption");
+                        XmlElement monitoringOptionNode = configDoc.CreateElement("MonitoringOption");
                         monitoringOptionNode.InnerText = "1";
                         _monitoringOption = monitoringOptionNode.InnerText;
                         documentOptionsNode.AppendChild(monitoringOptionNode);
@@ -1563,18 +1563,18 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the PollingTime from the Administrator to the class level private variables
 
-                XmlNode nodePollingTime = DocSampleStore.SelectSingleNode(strpSignerPollingTime);
+                XmlNode nodePollingTime = configDoc.SelectSingleNode(strpSignerPollingTime);
                 if (nodePollingTime != null)
                 {
                     _pollingTime = Convert.ToDouble(nodePollingTime.InnerText);
                 }
                 else
                 {
-                    XmlElement root = DocSampleStore.DocumentElement;
+                    XmlElement root = configDoc.DocumentElement;
                     XmlElement documentOptionsNode = (XmlElement)root.SelectSingleNode("DocumentOptions");
                     if (documentOptionsNode != null)
                     {
-                        XmlElement pollingTimeNode = DocSampleStore.CreateElement("PollingTime");
+                        XmlElement pollingTimeNode = configDoc.CreateElement("PollingTime");
                         pollingTimeNode.InnerText = "3";
                         _pollingTime = Convert.ToDouble(pollingTimeNode.InnerText);
                         documentOptionsNode.AppendChild(pollingTimeNode);
@@ -1584,7 +1584,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the OperatorConfirmation from the Administrator to the class level private variables
 
-                XmlNode nodeOpConfirmation = DocSampleStore.SelectSingleNode(strpOperatorConfirmation);
+                XmlNode nodeOpConfirmation = configDoc.SelectSingleNode(strpOperatorConfirmation);
                 if (nodeOpConfirmation != null)
                 {
                     if (nodeOpConfirmation.InnerText == "1")
@@ -1607,7 +1607,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
                 #region Retrieve the CancelledDocument information from the Administrator to the class level private variables
 
-                XmlNode nodeOpConfirmationDocCancel = DocSampleStore.SelectSingleNode(strpOperatorConfirmationDocCancel);
+                XmlNode nodeOpConfirmationDocCancel = configDoc.SelectSingleNode(strpOperatorConfirmationDocCancel);
                 if (nodeOpConfirmationDocCancel != null)
                 {
                     if (nodeOpConfirmationDocCancel.InnerText == "1")
@@ -1625,7 +1625,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
 
                 // The file is saved again so that defaults added above are kept on disk.
-                DocSampleStore.Save(strConfigFilePath);
+                configDoc.Save(strConfigFilePath);
             }
             catch (Exception ex)//any Exception
             {
@@ -1642,7 +1642,7 @@ namespace pDocAnnotatorDuoAutomaticOriginator
         {
             try
             {
-                XmlDocument DocSampleStore = new XmlDocument();
+                XmlDocument configDoc = new XmlDocument();
                 StringBuilder strXML = new StringBuilder();
                 using (XmlWriter writer = XmlWriter.Create(strXML))
                 {
@@ -1705,8 +1705,8 @@ namespace pDocAnnotatorDuoAutomaticOriginator
 
 
                 }
-                DocSampleStore.LoadXml(strXML.ToString());
-                DocSampleStore.Save(strConfigXMLPath);
+                configDoc.LoadXml(strXML.ToString());
+                configDoc.Save(strConfigXMLPath);
 
                 return true;
             }
